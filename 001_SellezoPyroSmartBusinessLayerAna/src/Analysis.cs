@@ -38,9 +38,9 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0
         {
             switch (systemType)
             {
-                case SystemType.Q96:
+                case SystemType.PririRaID:
                     return (decimal)SQAUserScopedAnalysisSpecificParametersID.Value.APeakReductionFactor;
-                case SystemType.Q24:
+                case SystemType.PririRaQ24:
                     return (decimal)SQAUserScopedAnalysisSpecificParametersQ24.Value.APeakReductionFactor;
                 default:
                     throw new PyroSmartAnalysisException("There are no default values for the selected analysis parameters");
@@ -55,9 +55,9 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0
         {
             switch (systemType)
             {
-                case SystemType.Q96:
+                case SystemType.PririRaID:
                     return (decimal)SQAUserScopedAnalysisSpecificParametersID.Value.RluCutoffCheckLimit;
-                case SystemType.Q24:
+                case SystemType.PririRaQ24:
                     return (decimal)SQAUserScopedAnalysisSpecificParametersQ24.Value.RluCutoffCheckLimit;
                 default:
                     throw new PyroSmartAnalysisException("There are no default values for the selected analysis parameters");
@@ -71,9 +71,9 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0
         {
             switch (systemType)
             {
-                case SystemType.Q96:
+                case SystemType.PririRaID:
                     return (decimal)SQAUserScopedAnalysisSpecificParametersID.Value.RluCutoffFailLimit;
-                case SystemType.Q24:
+                case SystemType.PririRaQ24:
                     return (decimal)SQAUserScopedAnalysisSpecificParametersQ24.Value.RluCutoffFailLimit;
                 default:
                     throw new PyroSmartAnalysisException("There are no default values for the selected analysis parameters");
@@ -88,7 +88,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0
         {
             get
             {
-                if (SystemSettings.Value.SystemType == SystemType.Q24)
+                if (SystemSettings.Value.SystemType == SystemType.PririRaQ24)
                 {
                     SQAUserScopedAnalysisSpecificParametersQ24 def = SQAUserScopedAnalysisSpecificParametersQ24.Value;
                     return def.QualityWindowSize;
@@ -100,7 +100,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0
             // value for later setups.
             set
             {
-                if (SystemSettings.Value.SystemType == SystemType.Q24)
+                if (SystemSettings.Value.SystemType == SystemType.PririRaQ24)
                 {
                     SQAUserScopedAnalysisSpecificParametersQ24 def = SQAUserScopedAnalysisSpecificParametersQ24.Value;
                     def.QualityWindowSize = value;
@@ -122,7 +122,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0
         {
             get
             {
-                if (SystemSettings.Value.SystemType == SystemType.Q24)
+                if (SystemSettings.Value.SystemType == SystemType.PririRaQ24)
                 {
                     SQAApplicationScopedParametersQ24 def = SQAApplicationScopedParametersQ24.Value;
                     return def.StringentHomopolymerScoringOn;
@@ -140,7 +140,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0
         {
             get
             {
-                if (SystemSettings.Value.SystemType == SystemType.Q24)
+                if (SystemSettings.Value.SystemType == SystemType.PririRaQ24)
                 {
                     SQAUserScopedAnalysisSpecificParametersQ24 def = SQAUserScopedAnalysisSpecificParametersQ24.Value;
                     return def.MinusShiftCompensation;
@@ -150,7 +150,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0
             }
             set
             {
-                if (SystemSettings.Value.SystemType == SystemType.Q24)
+                if (SystemSettings.Value.SystemType == SystemType.PririRaQ24)
                 {
                     SQAUserScopedAnalysisSpecificParametersQ24 def = SQAUserScopedAnalysisSpecificParametersQ24.Value;
                     def.MinusShiftCompensation = value;
@@ -172,7 +172,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0
         {
             get
             {
-                if (SystemSettings.Value.SystemType == SystemType.Q24)
+                if (SystemSettings.Value.SystemType == SystemType.PririRaQ24)
                 {
                     SQAUserScopedAnalysisSpecificParametersQ24 def = SQAUserScopedAnalysisSpecificParametersQ24.Value;
                     return def.PlusShiftCompensation;
@@ -182,7 +182,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0
             }
             set
             {
-                if (SystemSettings.Value.SystemType == SystemType.Q24)
+                if (SystemSettings.Value.SystemType == SystemType.PririRaQ24)
                 {
                     SQAUserScopedAnalysisSpecificParametersQ24 def = SQAUserScopedAnalysisSpecificParametersQ24.Value;
                     def.PlusShiftCompensation = value;
@@ -443,7 +443,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0
 
             // The analysis defaults follow the run's own instrument type, while the start values
             // below follow the system type in SystemSettings.
-            if (run.InstrumentType == SystemType.Q24)
+            if (run.InstrumentType == SystemType.PririRaQ24)
             {
                 // The parameters start from the instrument defaults. Every value that the well
                 // setup carries is then overwritten below.

@@ -128,9 +128,9 @@ namespace DataExporter
 		public IRunDataExporter CreateRun(string plateId, AssayType assayType)
 		{
 			RunBODataExporter run;
-			run = new RunBODataExporter(PlateFormats.plate96);
+			run = new RunBODataExporter(PlateFormats.Format_96Wells);
 			
-			run.InsertInstrumentData("", "", "", SystemType.PririRa96ID);
+			run.InsertInstrumentData("", "", "", SystemType.PririRaID);
 			
 			run.AddChangeLogItem(Resources.ChangelogMessageWhenConverted);
 

@@ -1984,7 +1984,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.GT.GT_1_0
                     return StringencyValue.Low;
 
                 case STStringencyValue.Medium:
-                    return StringencyValue.Medium;
+                    return StringencyValue.Normal;
 
                 case STStringencyValue.High:
                     return StringencyValue.High;
@@ -2001,7 +2001,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.GT.GT_1_0
                 case StringencyValue.Low:
                     return STStringencyValue.Low;
 
-                case StringencyValue.Medium:
+                case StringencyValue.Normal:
                     return STStringencyValue.Medium;
 
                 case StringencyValue.High:

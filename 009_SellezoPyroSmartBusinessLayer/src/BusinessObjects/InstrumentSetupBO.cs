@@ -41,13 +41,13 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
             // A property cannot be passed by ref, so the setup is copied into a local first.
             // Changes to that object reach the data object, but a new object assigned to the local
             // by the service would not be written back.
-            InstrumentSetupServices.SetSystemType(ref instrumentSetup, SystemType.ID);
+            InstrumentSetupServices.SetSystemType(ref instrumentSetup, SystemType.PririRaID);
         }
 
         public void ClearAllValuesAndSetTypeToMD()
         {
             CInstrumentSetup instrumentSetup = FA.PyroSmartDO.InstrumentSetup;
-            InstrumentSetupServices.SetSystemType(ref instrumentSetup, SystemType.MD);
+            InstrumentSetupServices.SetSystemType(ref instrumentSetup, SystemType.PririRaMD);
         }
 
         /// <summary>

@@ -156,7 +156,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
                 // The field is read as the well name, a space, then the nucleotide letter; the
                 // letter is upper-cased and the well mapped with the 96-well layout. A field
                 // without a space throws.
-                setup.AddDispensation(Convert.ToChar(val[1].ToUpper()), tick, PlateFormat.WellNumber(PlateFormats.Plate96, val[0]));
+                setup.AddDispensation(Convert.ToChar(val[1].ToUpper()), tick, PlateFormat.WellNumber(PlateFormats.Format_96Wells, val[0]));
             }
             else if (tags.Length == 5)
             {
@@ -188,7 +188,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
                 switch (tags[1])
                 {
                     case "Information":
-                        severity = EventSeverity.Information;
+                        severity = EventSeverity.Informational;
                         break;
                     case "Warning":
                         severity = EventSeverity.Warning;

@@ -66,7 +66,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
 		public IRun CreateRun( )
 		{
 			// When no plate format is given, a run defaults to the 96-well format.
-			return CreateRun( PlateFormats.Plate_96 );
+			return CreateRun( PlateFormats.Format_96Wells );
 		}
 
 		public IRun CreateRun(PlateFormats plateFormats)

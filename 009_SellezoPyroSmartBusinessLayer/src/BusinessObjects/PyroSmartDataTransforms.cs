@@ -125,7 +125,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
             // selection logic changes.
             removeRows.Sort();
             removeWells.Sort();
-            RunServices.RemoveWellsAndMoveRemainingWells(ref dORun, removeRows.ToArray(), removeWells.ToArray(), PlateFormats.Plate96Wells, PlateFormats.Plate24Wells);
+            RunServices.RemoveWellsAndMoveRemainingWells(ref dORun, removeRows.ToArray(), removeWells.ToArray(), PlateFormats.Format_96Wells, PlateFormats.Format_24Wells);
             return newRun;
         }
 

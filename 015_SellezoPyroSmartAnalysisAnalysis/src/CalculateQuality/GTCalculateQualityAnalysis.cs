@@ -72,7 +72,7 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.GTAnalysis.CalculateQuality
                         Quality usedQualityForQualityWindowForVarPos;
                         // Positions without a result, or marked Undefined, NotAnalyzed or
                         // Deselected, are skipped entirely and keep their existing quality.
-                        if (currentVariablePosition.AnalysisResult != null && currentVariablePosition.AnalysisResult.Quality.Quality != Quality.Undefined && currentVariablePosition.AnalysisResult.Quality.Quality != Quality.NotAnalyzed && currentVariablePosition.AnalysisResult.Quality.Quality != Quality.Deselected)
+                        if (currentVariablePosition.AnalysisResult != null && currentVariablePosition.AnalysisResult.Quality.Quality != Quality.UNDEFINED && currentVariablePosition.AnalysisResult.Quality.Quality != Quality.NotAnalyzed && currentVariablePosition.AnalysisResult.Quality.Quality != Quality.Deselected)
                         {
                             inData.SignalToNoiseValues.GetRange(sequenceRegion.GetDispensationStartPosition(), sequenceRegion.Length);
                             // Passed is added first as the baseline; each following check adds its

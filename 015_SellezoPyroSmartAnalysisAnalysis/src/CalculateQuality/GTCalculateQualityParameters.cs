@@ -33,7 +33,7 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.GTAnalysis.CalculateQuality
                 // back to Normal.
                 switch (this.GenotypeQualityStringencyLevel)
                 {
-                    case StringencyValue.BwaLenient:
+                    case StringencyValue.Low:
                         returnValue.Value1 = this.QDiffLimits.Value1 * Math.Max(0, 2 - this.GenotypeQualityStringencyFactors[0]);
                         returnValue.Value2 = this.QDiffLimits.Value2 * Math.Max(0, 2 - this.GenotypeQualityStringencyFactors[0]);
                         break;
@@ -42,7 +42,7 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.GTAnalysis.CalculateQuality
                         returnValue.Value1 = this.QDiffLimits.Value1 * Math.Max(0, 2 - this.GenotypeQualityStringencyFactors[1]);
                         returnValue.Value2 = this.QDiffLimits.Value2 * Math.Max(0, 2 - this.GenotypeQualityStringencyFactors[1]);
                         break;
-                    case StringencyValue.Strict:
+                    case StringencyValue.High:
                         returnValue.Value1 = this.QDiffLimits.Value1 * Math.Max(0, 2 - this.GenotypeQualityStringencyFactors[2]);
                         returnValue.Value2 = this.QDiffLimits.Value2 * Math.Max(0, 2 - this.GenotypeQualityStringencyFactors[2]);
                         break;
@@ -62,7 +62,7 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.GTAnalysis.CalculateQuality
             {
                 switch (this.GenotypeQualityStringencyLevel)
                 {
-                    case StringencyValue.BwaLenient:
+                    case StringencyValue.Low:
                         returnValue.Value1 = this.QScoreLimits.Value1 * this.GenotypeQualityStringencyFactors[0];
                         returnValue.Value2 = this.QScoreLimits.Value2 * this.GenotypeQualityStringencyFactors[0];
                         break;
@@ -71,7 +71,7 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.GTAnalysis.CalculateQuality
                         returnValue.Value1 = this.QScoreLimits.Value1 * this.GenotypeQualityStringencyFactors[1];
                         returnValue.Value2 = this.QScoreLimits.Value2 * this.GenotypeQualityStringencyFactors[1];
                         break;
-                    case StringencyValue.Strict:
+                    case StringencyValue.High:
                         returnValue.Value1 = this.QScoreLimits.Value1 * this.GenotypeQualityStringencyFactors[2];
                         returnValue.Value2 = this.QScoreLimits.Value2 * this.GenotypeQualityStringencyFactors[2];
                         break;

@@ -149,28 +149,28 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.VariablePositionCalculateQual
             {
                 switch (m_normalizationDeviationStringencyLevel)
                 {
-                    case StringencyValue.LowStringency:
+                    case StringencyValue.Low:
                         {
                             // Both bounds get the same factor. For limits (0.8, 1.2) and factor
                             // 1.5, the result is (1.2, 1.8).
-                            normalizationDeviationLimitsSetupAdaptedToStringency.Value1 = m_normalizationDeviationLimits.Value1 * m_normalizationStringencyFactors[(int)StringencyValue.LowStringency];
-                            normalizationDeviationLimitsSetupAdaptedToStringency.Value2 = m_normalizationDeviationLimits.Value2 * m_normalizationStringencyFactors[(int)StringencyValue.LowStringency];
+                            normalizationDeviationLimitsSetupAdaptedToStringency.Value1 = m_normalizationDeviationLimits.Value1 * m_normalizationStringencyFactors[(int)StringencyValue.Low];
+                            normalizationDeviationLimitsSetupAdaptedToStringency.Value2 = m_normalizationDeviationLimits.Value2 * m_normalizationStringencyFactors[(int)StringencyValue.Low];
                         }
                         break;
-                    case StringencyValue.HighStringency:
+                    case StringencyValue.High:
                         {
-                            normalizationDeviationLimitsSetupAdaptedToStringency.Value1 = m_normalizationDeviationLimits.Value1 * m_normalizationStringencyFactors[(int)StringencyValue.HighStringency];
-                            normalizationDeviationLimitsSetupAdaptedToStringency.Value2 = m_normalizationDeviationLimits.Value2 * m_normalizationStringencyFactors[(int)StringencyValue.HighStringency];
+                            normalizationDeviationLimitsSetupAdaptedToStringency.Value1 = m_normalizationDeviationLimits.Value1 * m_normalizationStringencyFactors[(int)StringencyValue.High];
+                            normalizationDeviationLimitsSetupAdaptedToStringency.Value2 = m_normalizationDeviationLimits.Value2 * m_normalizationStringencyFactors[(int)StringencyValue.High];
                         }
                         break;
 
-                    case StringencyValue.MediumStringency:
+                    case StringencyValue.Normal:
                     // An unknown level falls through to the medium factor, so any enum value
                     // yields a result.
                     default:
                         {
-                            normalizationDeviationLimitsSetupAdaptedToStringency.Value1 = m_normalizationDeviationLimits.Value1 * m_normalizationStringencyFactors[(int)StringencyValue.MediumStringency];
-                            normalizationDeviationLimitsSetupAdaptedToStringency.Value2 = m_normalizationDeviationLimits.Value2 * m_normalizationStringencyFactors[(int)StringencyValue.MediumStringency];
+                            normalizationDeviationLimitsSetupAdaptedToStringency.Value1 = m_normalizationDeviationLimits.Value1 * m_normalizationStringencyFactors[(int)StringencyValue.Normal];
+                            normalizationDeviationLimitsSetupAdaptedToStringency.Value2 = m_normalizationDeviationLimits.Value2 * m_normalizationStringencyFactors[(int)StringencyValue.Normal];
                         }
                         break;
                 }

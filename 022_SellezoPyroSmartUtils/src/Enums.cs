@@ -1,0 +1,42 @@
+namespace Sellezo.PyroSmart.Utils
+{
+    /// <summary>Quality of an analysis, a polymorphism or a base call.</summary>
+    public enum Quality
+    {
+        Passed, Checked, Failed, Error, NotAnalyzed, Aborted, NoResult,
+        GOOD, UNCERTAIN, FAILED, Unknown, Invalid, BadExcelData, NoExcelData,
+        AQAnalyzed, Deselected, FailedPattern, FailedWarning, MaxQuality, NotEvaluated, NotSet, UNDEFINED
+    }
+
+    /// <summary>Stringency of the quality assessment.</summary>
+    public enum StringencyValue { Low, Normal, High, OnlyPerfect }
+
+    /// <summary>Stringency level chosen by the user.</summary>
+    public enum StringencyLevel { Relaxed, Standard, Stringent, Custom, Pririra }
+
+    /// <summary>Type of assay a run or a well setup holds.</summary>
+    public enum AssayType { None, SQA, AQ, CpG, Genotyping }
+
+    public enum PlateFormats { Format_96Wells, Format_24Wells }
+
+    public enum RunState { DoingSetup, DoingRun, Finished, Analyzed }
+
+    public enum RunTerminated { Normal, Aborted, Error }
+
+    public enum EventType { Assay, Error, UserAction, Info, Warning, Lid, User, Instrument, EnvironmentData, Recovery, Unknown }
+
+    public enum EventSeverity { Warning, HighPriority, Informational, LowPriority, Error, Fatal, Unknown }
+
+    public enum EnvironmentDataType { BlockTemperature, EnvironmentTemperature, MixerSpeed, Pressure, ProcessChamberLidTemperature, CoolerTemperature }
+
+    public enum WarningSeverity { Normal, Information, Warning, Error }
+
+    public enum WarningType { Normal, Information, Pass, SignalToNoise, ExcelData, Stringency, Regenotyping, POLYMORPHISM, GeneralPolymorphism, PatternError, WarningFactor }
+
+    [System.Flags]
+    public enum PolymorphismFlag { None = 0 }
+
+    public enum DispensationRegionType { Variable, Constant, Ignore }
+
+    public enum PolymorphismType { SNP, InDel, AQ_SNP, AQ_Reference, CpG }
+}
