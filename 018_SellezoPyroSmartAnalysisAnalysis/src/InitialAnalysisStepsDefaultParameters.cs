@@ -1,6 +1,5 @@
 using Sellezo.PyroSmart.Analysis.AnalysisSteps;
 using Sellezo.PyroSmart.Analysis.AnalysisSteps.MeasureBaseLine;
-using Sellezo.PyroSmart.Analysis.AnalysisSteps.ClipToTimePeriod;
 using Sellezo.PyroSmart.Analysis.AnalysisSteps.PeakCharacterisation;
 
 namespace Sellezo.PyroSmart.Analysis.AnalysisMethods.PyrogramCharacterisationMethod

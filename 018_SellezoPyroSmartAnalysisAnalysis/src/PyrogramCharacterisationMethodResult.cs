@@ -1,6 +1,5 @@
 using System;
 
-using Sellezo.PyroSmart.Analysis.AnalysisSteps.ClipToTimePeriod;
 using Sellezo.PyroSmart.Analysis.AnalysisSteps.MeasureBaseLine;
 using Sellezo.PyroSmart.Analysis.AnalysisSteps.PeakCharacterisation;
 
@@ -106,7 +105,7 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisMethods.PyrogramCharacterisationMet
         {
             get
             {
-                return m_peakCharacterisationAnalysisResult.ReagentPeakHeight;
+                return m_peakCharacterisationAnalysisResult.ReagentPeakArea;
             }
         }
 

@@ -4,8 +4,6 @@ using System.Collections.Specialized;
 using System.Security;
 using System.Security.Permissions;
 using System.Text.RegularExpressions;
-using Sellezo.PyroSmart.Analysis.RegionCombinationAlgorithm;
-using Sellezo.PyroSmart.Analysis.Structures.ClearedInterfaces;
 using Sellezo.PyroSmart.Exceptions;
 using Sellezo.PyroSmart.Utils;
 

@@ -1,0 +1,9 @@
+namespace Sellezo.PyroSmart.Analysis.AnalysisSteps
+{
+    /// <summary>
+    /// Marks a class as the parameters of an analysis step.
+    /// </summary>
+    public interface IAnalysisStepParameters
+    {
+    }
+}
