@@ -1,6 +1,5 @@
 using System;
 using Sellezo.PyroSmart.Exceptions;
-using Sellezo.PyroSmart.Misc;
 
 namespace Sellezo.PyroSmart.DataLayer.Exceptions
 {

@@ -80,6 +80,12 @@ namespace Sellezo.PyroSmart.DataLayer.Properties {
             }
         }
         
+        internal static string FA_FileIsReadOnly {
+            get {
+                return ResourceManager.GetString("FA_FileIsReadOnly", resourceCulture);
+            }
+        }
+        
         internal static string FA_NoFStreamObject {
             get {
                 return ResourceManager.GetString("FA_NoFStreamObject", resourceCulture);
@@ -184,6 +190,11 @@ namespace Sellezo.PyroSmart.DataLayer.Properties {
         internal static string FA_CannotWriteAfterSave(string path)
         {
             return System.String.Format(ExceptionMessages.FA_CannotWriteAfterSave, path);
+        }
+
+        internal static string FA_FileIsReadOnly(string path)
+        {
+            return System.String.Format(ExceptionMessages.FA_FileIsReadOnly, path);
         }
 
         internal static string FA_PathDoesntExistAfterSave(string path)

@@ -4,6 +4,7 @@ using Sellezo.PyroSmart.Utils.Instrument;
 
 namespace Sellezo.PyroSmart.DataLayer.Services
 {
+  using Exceptions = Sellezo.PyroSmart.Exceptions;
   public class InstrumentSetupServices
   {
     /// <summary>

@@ -1,9 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using System.ComponentModel;
-using Sellezo.PyroSmart.Utility;
-using Sellezo.PyroSmart.AQ;
-using Sellezo.PyroSmart.AQ.AQ_1_0_Tasks;
 using Sellezo.PyroSmart.DataLayer.Analysis.AQ_1_0;
 
 namespace Sellezo.PyroSmart.DataLayer.Analysis.AQ_1_0

@@ -4,9 +4,6 @@ using System.ComponentModel;
 using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using Sellezo.PyroSmart.Utility;
-using Sellezo.PyroSmart.AQ;
-using Sellezo.PyroSmart.AQ.AQ_1_0_Tasks;
 using Sellezo.PyroSmart.DataLayer.Analysis.AQ_1_0;
 
 namespace Sellezo.PyroSmart.DataLayer.Analysis.AQ_1_0

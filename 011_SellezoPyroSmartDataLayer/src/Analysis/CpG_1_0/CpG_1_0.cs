@@ -6,7 +6,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using System.Resources;
 
-using Sellezo.PyroSmart.Common;
 
 #pragma warning disable 1591
 

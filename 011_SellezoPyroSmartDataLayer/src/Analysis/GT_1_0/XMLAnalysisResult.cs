@@ -4,7 +4,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using Sellezo.PyroSmart.DataLayer.RunObjects.PyroSmartDO_1_1;
 using Sellezo.PyroSmart.Exceptions;
-using Sellezo.PyroSmart.Misc;
 
 #pragma warning disable 1591
 

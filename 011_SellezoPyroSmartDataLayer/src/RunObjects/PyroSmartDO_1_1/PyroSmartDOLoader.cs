@@ -4,6 +4,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Xml;
+using System.Xml.Resolvers;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 using System.Xml.XPath;
@@ -28,8 +29,8 @@ namespace Sellezo.PyroSmart.DataLayer.RunObjects.PyroSmartDO_1_1
         private readonly string _pyroSmartDoSchema = "PyroSmartDO_1_1.xsd";
         private readonly string _pyroSmartDoSchemaFileName = Resources.RelativePathTo_1_1_SchemaDefinition;
         private readonly string _pyroSmart_1_0_to_1_1_FileName = Resources.TransformName_1_0_to_1_1;
-        private readonly string _schemaLocation = Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase), @"Schemas\");
-        private readonly string _transformLocation = Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase), @"Transforms\");
+        private readonly string _schemaLocation = Path.Combine(Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath), "Schemas");
+        private readonly string _transformLocation = Path.Combine(Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath), "Transforms");
         private static XmlSchemaCollection _xmlSchemaCollection;
         private static XmlSerializer _xmlSerializer;
 
@@ -90,13 +91,15 @@ namespace Sellezo.PyroSmart.DataLayer.RunObjects.PyroSmartDO_1_1
                 iStream.Position = 0;
                 sourceStream = Convert_to_PyroSmartDO_1_0(iStream);
                 reader = new XmlTextReader(sourceStream);
-                // With no resolver, nothing external is fetched. Validation uses only the schemas
-                // loaded in the constructor.
-                reader.XmlResolver = null;
+                // A resolver with nothing preloaded fetches nothing external. Validation uses only
+                // the schemas loaded in the constructor, which the validator looks up only through
+                // a resolver: with none it validates nothing.
+                reader.XmlResolver = new XmlPreloadedResolver(XmlKnownDtds.None);
                 vreader = new XmlValidatingReader(reader);
-                vreader.XmlResolver = null;
+                vreader.XmlResolver = new XmlPreloadedResolver(XmlKnownDtds.None);
                 vreader.Schemas.Add(_xmlSchemaCollection);
                 vreader.ValidationType = ValidationType.Schema;
+                vreader.ValidationEventHandler += ValidationErrorHandler;
 
                 PyroSmartDO dto = null;
 
@@ -113,7 +116,7 @@ namespace Sellezo.PyroSmart.DataLayer.RunObjects.PyroSmartDO_1_1
                     dto = null;
                 }
 
-                return dto;
+                return isValidXml ? dto : null;
             }
             catch (Exception e)
             {
@@ -166,7 +169,7 @@ namespace Sellezo.PyroSmart.DataLayer.RunObjects.PyroSmartDO_1_1
             settings.ConformanceLevel = ConformanceLevel.Fragment;
             settings.IgnoreWhitespace = true;
             settings.IgnoreComments = true;
-            XmlReader originalXmlReader = XmlReader.Create(iStream);
+            XmlReader originalXmlReader = XmlReader.Create(iStream, settings);
 
             String xslfilename = Path.Combine(_transformLocation, _pyroSmart_1_0_to_1_1_FileName);
             MemoryStream transformedStream = new MemoryStream();
