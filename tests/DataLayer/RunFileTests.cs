@@ -100,9 +100,20 @@ public class RunFileTests : IDisposable
     {
         CpG.CpGAnalysis cpg = new CpG.CpGAnalysis();
         cpg.CpG_1_0.Regions.OverallQuality = CpG.STResultQuality.Passed;
+        CpG.CVariableRegion region = cpg.CpG_1_0.Regions.VariableRegionCollection.Add(new CpG.CVariableRegion());
+        CpG.CPolymorphismResult site = region.PolymorphismCollection.Add(new CpG.CPolymorphismResult());
+        site.Type = CpG.STPolymorphismType.CpG;
+        site.Add(new CpG.CAlleleResult()).Frequency = 0.25m;
+        region.Warnings.WarningCollection.Add(new CpG.CWarning()).Type = CpG.STWarningType.Info;
+        CpG.CPolymorphismSetup setup = cpg.CpG_1_0.S2A.PolymorphismCollection.Add(new CpG.CPolymorphismSetup());
+        setup.Add(new CpG.CAlleleSetup()).MinNormalValue = 0.1m;
+        cpg.CpG_1_0.Parameters.StringencyLevel.Level = CpG.STStringencyLevel.Custom;
         string path = Path.Combine(m_Folder, "run.pyrorun");
         Assert.True(new PyroSmartFA(NewRun(ToElement(cpg), "CpG")).Save(path));
         string valid = File.ReadAllText(path);
+        PyroSmartFA fa = new PyroSmartFA();
+        Assert.True(fa.Load(path));
+        fa.Close();
 
         // An attribute the schema does not have, which the serializer alone would skip: on the
         // run, and inside the CpG block, which is checked against CpG_1_0.xsd.
@@ -119,7 +130,6 @@ public class RunFileTests : IDisposable
 
         // The GT schema is not loaded, so a GT block is not checked.
         File.WriteAllText(path, brokenCpG.Replace("CpG_1_0", "GT_1_0"));
-        PyroSmartFA fa = new PyroSmartFA();
         Assert.True(fa.Load(path));
         fa.Close();
         File.WriteAllText(path, valid.Replace("<Run ", "<Run Colour=\"red\" "));
