@@ -9,7 +9,7 @@ namespace Sellezo.PyroSmart.DataLayer.Analysis.CpG_1_0
 	/// <summary>
 	/// Root of a CpG_1_0 document: one CpG_1_0 element, as GTAnalysis holds its GT_1_0. This is
 	/// the element that a run file stores as a CpG well analysis setup or result, and that the
-	/// loader validates against Schemas\Analysis\CpG_1_0.xsd.
+	/// loader validates against Schemas/Analysis/CpG_1_0.xsd.
 	/// </summary>
 	[Serializable]
 	[XmlRoot(ElementName = "CpGAnalysis", Namespace = "CpG_1_0", IsNullable = false)]
