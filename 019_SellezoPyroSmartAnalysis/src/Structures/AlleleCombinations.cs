@@ -161,6 +161,54 @@ namespace Sellezo.PyroSmart.Analysis.Structures
             return furthest;
         }
 
+        /// <summary>
+        /// Returns the place of the combination that has come least far, null when all are at
+        /// the end; next gets the base read there (at an undecided polymorphism the first base
+        /// of its first allele that has one).
+        /// </summary>
+        internal SequencePosition GetNextPosition(out char next)
+        {
+            Combination behind = null;
+            foreach (Combination combination in m_combinations)
+            {
+                if (combination.Index < m_sequence.SubSequences.Count && (behind == null
+                    || new SequencePosition(combination.Index, combination.Offset).CompareTo(new SequencePosition(behind.Index, behind.Offset)) < 0))
+                    behind = combination;
+            }
+            next = '\0';
+            if (behind == null)
+                return null;
+            SubSequence subSequence = m_sequence.SubSequences[behind.Index];
+            if (subSequence is Polymorphism && behind.Choices[behind.Index] < 0)
+            {
+                foreach (string allele in subSequence.Alleles)
+                {
+                    if (allele.Length > 0)
+                    {
+                        next = allele[0];
+                        break;
+                    }
+                }
+            }
+            else
+                next = GetText(behind)[behind.Offset];
+            return new SequencePosition(behind.Index, behind.Offset);
+        }
+
+        /// <summary>
+        /// Gets the most bases a combination incorporated at the last dispensation.
+        /// </summary>
+        internal int Incorporated
+        {
+            get
+            {
+                int incorporated = 0;
+                foreach (Combination combination in m_combinations)
+                    incorporated = Math.Max(incorporated, combination.Incorporated);
+                return incorporated;
+            }
+        }
+
         internal int Count
         {
             get { return m_combinations.Count; }

@@ -32,7 +32,7 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.ComputeScaleAndDropOff
             out double[] theoreticalPeakSums, out double[] peakSumIndexes, out int[] scalePeaks)
         {
             scalePeaks = new int[inData.MeasuredIntensities.Length];
-            if (scalePeaks.Length < inData.MeasuredIntensities.Length)
+            if (inData.UsedAsScalePeaks.Length < inData.MeasuredIntensities.Length)
                 throw new AnalysisException(
                     ExceptionMessages.ScalePeakLengthNotMatching);
 

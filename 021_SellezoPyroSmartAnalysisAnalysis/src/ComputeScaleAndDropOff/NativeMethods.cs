@@ -1,6 +1,5 @@
 using System;
 
-using Sellezo.PyroSmart.Analysis.Matlab;
 
 namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.ComputeScaleAndDropOff
 {
