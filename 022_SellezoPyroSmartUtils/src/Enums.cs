@@ -23,9 +23,9 @@ namespace Sellezo.PyroSmart.Utils
 
     public enum RunTerminated { Normal, Aborted, Error }
 
-    public enum EventType { Assay, Error, UserAction, Info, Warning, Lid, User, Instrument, EnvironmentData, Recovery, Unknown }
+    public enum EventType { Assay, Error, UserAction, Info, Warning }
 
-    public enum EventSeverity { Warning, HighPriority, Informational, LowPriority, Error, Fatal, Unknown }
+    public enum EventSeverity { Warning, HighPriority, Informational, LowPriority }
 
     public enum EnvironmentDataType { BlockTemperature, EnvironmentTemperature, MixerSpeed, Pressure, ProcessChamberLidTemperature, CoolerTemperature }
 

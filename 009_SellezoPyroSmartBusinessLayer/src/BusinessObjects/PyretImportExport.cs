@@ -33,7 +33,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
         {
             // The run is started before the file is opened, so a missing file or a parse error
             // leaves it started but never finished.
-            setup.Start("Imported from datfile", "Imported from datfile", "Imported from datfile", SystemType.SWT);
+            setup.Start("Imported from datfile", "Imported from datfile", "Imported from datfile", SystemType.Pyret);
             _picture = new decimal[setup.NrWells];
 
             // Now we want to read and parse the datfile
@@ -114,33 +114,33 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
             {
                 long tick = XmlConvert.ToInt64(tags[0]);
                 double temp = XmlConvert.ToDouble(tags[2]);
-                setup.AddEnvironmentData(EnvironmentDataType.ModuleHeater, tick, temp);
+                setup.AddEnvironmentData(EnvironmentDataType.MixerSpeed, tick, temp);
             }
             else if (tags.Length == 3 && tags[1] == "Heater")
             {
                 long tick = XmlConvert.ToInt64(tags[0]);
                 double temp = XmlConvert.ToDouble(tags[2]);
-                setup.AddEnvironmentData(EnvironmentDataType.PlateHeater, tick, temp);
+                setup.AddEnvironmentData(EnvironmentDataType.BlockTemperature, tick, temp);
             }
             else if (tags.Length == 3 && tags[1] == "Cooler")
             {
                 long tick = XmlConvert.ToInt64(tags[0]);
                 double temp = XmlConvert.ToDouble(tags[2]);
-                setup.AddEnvironmentData(EnvironmentDataType.PlateCooler, tick, temp);
+                setup.AddEnvironmentData(EnvironmentDataType.CoolerTemperature, tick, temp);
             }
             else if (tags.Length == 3 && tags[1] == "Module")
             {
 
                 long tick = XmlConvert.ToInt64(tags[0]);
                 double temp = XmlConvert.ToDouble(tags[2]);
-                setup.AddEnvironmentData(EnvironmentDataType.Module, tick, temp);
+                setup.AddEnvironmentData(EnvironmentDataType.EnvironmentTemperature, tick, temp);
             }
             else if (tags.Length == 3 && tags[1] == "Chamber")
             {
 
                 long tick = XmlConvert.ToInt64(tags[0]);
                 double temp = XmlConvert.ToDouble(tags[2]);
-                setup.AddEnvironmentData(EnvironmentDataType.Chamber, tick, temp);
+                setup.AddEnvironmentData(EnvironmentDataType.ProcessChamberLidTemperature, tick, temp);
             }
             else if (tags.Length == 3 && tags[1] == "Press")
             {
@@ -154,9 +154,9 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
                 long tick = XmlConvert.ToInt64(tags[0]);
                 string[] val = tags[2].Split(' ');
                 // The field is read as the well name, a space, then the nucleotide letter; the
-                // letter is upper-cased and the well mapped with the 96-well layout. A field
-                // without a space throws.
-                setup.AddDispensation(Convert.ToChar(val[1].ToUpper()), tick, PlateFormat.WellNumber(PlateFormats.Format_96Wells, val[0]));
+                // letter is upper-cased and the well mapped with the run's own layout, with which
+                // AddDispensation names it. A field without a space throws.
+                setup.AddDispensation(Convert.ToChar(val[1].ToUpper()), tick, PlateFormat.WellNumber(setup.PlateFormat, val[0]));
             }
             else if (tags.Length == 5)
             {
@@ -165,22 +165,22 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
                 switch(tags[2])
                 {
                     case "Lid":
-                        type = EventType.Lid;
+                        type = EventType.Info;
                         break;
                     case "User":
-                        type = EventType.User;
+                        type = EventType.UserAction;
                         break;
                     case "Instrument":
-                        type = EventType.Instrument;
+                        type = EventType.Info;
                         break;
                     case "EnvironmentData":
-                        type = EventType.EnvironmentData;
+                        type = EventType.Info;
                         break;
                     case "Recovery":
-                        type = EventType.Recovery;
+                        type = EventType.Warning;
                         break;
                     default:
-                        type = EventType.Unknown;
+                        type = EventType.Info;
                         break;
                 }
                 EventSeverity severity;
@@ -194,19 +194,19 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
                         severity = EventSeverity.Warning;
                         break;
                     case "Error":
-                        severity = EventSeverity.Error;
+                        severity = EventSeverity.HighPriority;
                         break;
                     case "Fatal":
-                        severity = EventSeverity.Fatal;
+                        severity = EventSeverity.HighPriority;
                         break;
                     default:
-                        severity = EventSeverity.Unknown;
+                        severity = EventSeverity.LowPriority;
                         break;
                 }
 
                 // Five-field lines hold tick, severity, event type, an unused fourth field and the
                 // text, whose underscores stand for spaces. Unmatched type or severity names map
-                // to Unknown rather than failing.
+                // to Info and LowPriority rather than failing.
                 setup.AddEvent(tags[4].Replace('_', ' '), tick, type, severity);
             }
         }

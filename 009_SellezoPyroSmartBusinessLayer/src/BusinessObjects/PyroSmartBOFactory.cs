@@ -348,7 +348,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
 				#region Input preconditions
 				if ( pyroSmartBO != null )
 				{
-					if ( pyroSmartBO.Source == null || pyroSmartBO.Source != string.Empty )
+					if ( !string.IsNullOrEmpty( pyroSmartBO.Source ) )
 					{
 						((IPyroSmart)pyroSmartBO).Name = System.IO.Path.GetFileNameWithoutExtension( pyroSmartBO.Source );
 					}

@@ -9,11 +9,11 @@ using Sellezo.PyroSmart.DataLayer.FileAccessor;
 using Sellezo.PyroSmart.DataLayer.RunObjects.PyroSmartDO_1_1;
 using Sellezo.PyroSmart.Exceptions;
 using Sellezo.PyroSmart.Interfaces;
-using Sellezo.PyroSmart.Analysis.DataObjects;
 using Sellezo.PyroSmart.BusinessLayer.Properties;
 using Sellezo.PyroSmart.DataLayer.Services;
 using Sellezo.PyroSmart.DataLayer.RunObjects.PyroSmartDO_1_1.TestMethods;
 using Sellezo.PyroSmart.Utils;
+using Instrument = Sellezo.PyroSmart.Utils.Instrument;
 
 
 namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
@@ -249,8 +249,8 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
 			RunSetupServices.AddWellSetup(ref smartObj, wellSetup.PyroSmartDO, WellNrToWellName(wellNr));
 
 			// The instruction lists each active well's dispensation order, so it is rebuilt for a
-			// PyretMax run when a well setup changes.
-			if (GetInstrumentSetup() != null && GetInstrumentSetup().InstrumentType == Instrument.SystemType.PyretMax)
+			// Pyret run when a well setup changes.
+			if (GetInstrumentSetup() != null && GetInstrumentSetup().InstrumentType == Instrument.SystemType.Pyret)
 			{
 				this.RunInstruction = this.GeneratePyretRunInstruction();
 			}
@@ -1371,7 +1371,6 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
 			{
 				System.Diagnostics.Debug.WriteLine("CPG wellIntensities.Length:" + wellIntensities.Length +".  activeWellNrs.Length:" + activeWellNrs.Length);
 				System.Diagnostics.Debug.WriteLine("CPG ++++++++++ Active wells :" + this.GetActiveWells().Length);
-				System.Diagnostics.Debug.WriteLine("CPGPyretMax          rc.ActiveWellCount : " + this.GetInstrumentSetup().InstrumentStatus.Wells);
 
 				throw new Exception("The number of intensities doesn't agree with the number of wells used.");
 			}
@@ -1978,13 +1977,13 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
 		private string GeneratePyretRunInstruction()
 		{
 			IInstrumentSetup instrumentSetupBO = this.GetInstrumentSetup();
-			if (instrumentSetupBO == null || instrumentSetupBO.InstrumentType != Instrument.SystemType.PyretMax)
+			if (instrumentSetupBO == null || instrumentSetupBO.InstrumentType != Instrument.SystemType.Pyret)
 			{
 				return String.Empty;
 			}
 			// Only the 24-well plate gets an instruction. The loops below walk a fixed 3 by 8
 			// grid, so well numbers 0 to 23.
-			if (instrumentSetupBO.InstrumentType == Instrument.SystemType.PyretMax && this.PlateFormat != PlateFormats.Format_24Wells)
+			if (instrumentSetupBO.InstrumentType == Instrument.SystemType.Pyret && this.PlateFormat != PlateFormats.Format_24Wells)
 			{
 				return String.Empty;
 			}
@@ -2116,7 +2115,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
 		{
 			get
 			{
-				if (@GetInstrumentSetup() != null && @GetInstrumentSetup().InstrumentType == Instrument.SystemType.PyretMax)
+				if (@GetInstrumentSetup() != null && @GetInstrumentSetup().InstrumentType == Instrument.SystemType.Pyret)
 				{
 					// A missing stored instruction is built on first read, and written back
 					// through the private setter.
@@ -2135,14 +2134,14 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
 			private set
 			{
 				// An empty instruction clears the stored instruction, so a run that is not a
-				// PyretMax run stores none.
+				// Pyret run stores none.
 				if (String.IsNullOrEmpty(value))
 				{
 					this.PyroSmartDO.Run.RunSetup.RunInstruction = null;
 				}
 				else
 				{
-					if (@GetInstrumentSetup() != null && @GetInstrumentSetup().InstrumentType == Instrument.SystemType.PyretMax)
+					if (@GetInstrumentSetup() != null && @GetInstrumentSetup().InstrumentType == Instrument.SystemType.Pyret)
 					{
 						this.PyroSmartDO.Run.RunSetup.RunInstruction.PyretRunInstruction.Instruction = value;
 					}

@@ -3,7 +3,6 @@ using Sellezo.PyroSmart.Interfaces;
 using Sellezo.PyroSmart.Analysis;
 using Sellezo.PyroSmart.DataLayer.RunObjects.PyroSmartDO_1_1;
 using Sellezo.PyroSmart.DataLayer.FileAccessor;
-using Sellezo.PyroSmart.Interfaces.SimpleRun;
 using Sellezo.PyroSmart.Utils.Instrument;
 
 namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects

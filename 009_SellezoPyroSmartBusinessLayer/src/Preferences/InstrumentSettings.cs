@@ -1,6 +1,6 @@
 using System;
 using System.Xml.Serialization;
-using IInstrumentPreferences = Sellezo.PyroSmart.Interfaces.IInstrumentPreferences;
+using IInstrumentPreferences = Sellezo.PyroSmart.BusinessLayer.Preferences.IInstrumentPreferences;
 using SystemType = Sellezo.PyroSmart.Utils.Instrument.SystemType;
 
 namespace Sellezo.PyroSmart.BusinessLayer.Preferences

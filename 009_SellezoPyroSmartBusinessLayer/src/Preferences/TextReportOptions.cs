@@ -227,27 +227,23 @@ namespace Sellezo.PyroSmart.BusinessLayer.Preferences
             }
         }
         
-        /// <summary>
-        /// The stored key is "IncludeVersionNumber", not the property name. Renaming the key would
-        /// make existing user settings unreadable, and they would fall back to true.
-        /// </summary>
         [System.Configuration.UserScopedSetting()]
         public bool IncludeAnalysisVersionNumber
         {
             get
             {
-                if (this["IncludeVersionNumber"] == null)
+                if (this["IncludeAnalysisVersionNumber"] == null)
                 {
                     return true;
                 }
                 else
                 {
-                    return ((bool)(this["IncludeVersionNumber"]));
+                    return ((bool)(this["IncludeAnalysisVersionNumber"]));
                 }
             }
             set
             {
-                this["IncludeVersionNumber"] = value;
+                this["IncludeAnalysisVersionNumber"] = value;
             }
         }
     }
