@@ -6,7 +6,6 @@ using Sellezo.PyroSmart.Analysis.AnalysisMethods;
 using Sellezo.PyroSmart.Analysis.AnalysisMethods.SQAAnalysis;
 using Sellezo.PyroSmart.Analysis.AnalysisSteps.SQAAnalysis;
 using Sellezo.PyroSmart.BusinessLayer.BusinessObjects;
-using Sellezo.PyroSmart.BusinessLayer.BusinessObjects.DataStructures;
 using Sellezo.PyroSmart.Exceptions;
 using Sellezo.PyroSmart.Interfaces;
 using Sellezo.PyroSmart.Utils;

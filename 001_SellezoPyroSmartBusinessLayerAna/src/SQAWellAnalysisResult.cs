@@ -209,6 +209,15 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0
 			// is whatever that string keeps.
 			_wrapper.SetNormalizedSignalValues(ArrayAsString.ToString(values));
 		}
+
+		/// <summary>
+		/// Set the drop-off curves, one row per level, one value per dispensation
+		/// </summary>
+		/// <param name="curves">The curves</param>
+		public void SetDropOffFunctions(double[,] curves)
+		{
+			_wrapper.SetDropOffFunctions(curves);
+		}
 		
 		
 
@@ -671,7 +680,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0
         ///	</param>
         void SetNormalizedSignalValues(decimal[] values);
         /// <summary>
-        /// SQAWellAnalysisResult does not declare this member.
+        /// Set the drop-off curves, one row per level, one value per dispensation
         /// </summary>
         void SetDropOffFunctions(double[,] curves);
 

@@ -1,10 +1,8 @@
 using System; 
 using System.Xml;
 using Sellezo.PyroSmart.DataLayer.Analysis.SQA_1_0;
-using Sellezo.PyroSmart.PyroSmartExceptionToXml;
 using Sellezo.PyroSmart.Utils;
 using Sellezo.PyroSmart.Interfaces;
-using Sellezo.PyroSmart.BusinessLayer.Analysis.Setup;
 
 namespace Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0
 {
