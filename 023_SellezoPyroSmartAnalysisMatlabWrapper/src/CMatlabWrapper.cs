@@ -58,6 +58,18 @@ namespace Sellezo.PyroSmart.Analysis.MatlabWrapper
             return CreateMatrix(values, 1, values.Length);
         }
 
+        /// <summary>
+        /// Returns an M x N array of an [M, N] matrix.
+        /// </summary>
+        public static IntPtr DoubleMatrixToMxMatrix(double[,] matrix)
+        {
+            int rows = matrix.GetLength(0);
+            double[] values = new double[matrix.Length];
+            for (int i = 0; i < values.Length; i++)
+                values[i] = matrix[i % rows, i / rows];
+            return CreateMatrix(values, rows, matrix.GetLength(1));
+        }
+
         public static IntPtr IntegerArrayToMxColVector(int[] values)
         {
             return DoubleArrayToMxColVector(Array.ConvertAll(values, v => (double)v));

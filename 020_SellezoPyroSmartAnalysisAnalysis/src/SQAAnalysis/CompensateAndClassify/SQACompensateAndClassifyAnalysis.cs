@@ -6,8 +6,6 @@ using System.Text;
 using System.Runtime.InteropServices;
 
 using Sellezo.PyroSmart.Analysis;
-using Sellezo.PyroSmart.Analysis.Attributes;
-using Sellezo.PyroSmart.Analysis.AnalysisSteps.Generic;
 using Sellezo.PyroSmart.Analysis.Structures;
 using Sellezo.PyroSmart.Analysis.MatlabWrapper;
 using Sellezo.PyroSmart.Exceptions;
