@@ -30,7 +30,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0
         #region SQA Methods
 
         /// <summary>
-        /// Q96 maps to the ID parameter set and Q24 to the Q24 set. Any other system type throws,
+        /// PririRaID maps to the ID parameter set and PririRaQ24 to the Q24 set. Any other system type throws,
         /// and so does every check or reset built on these getters.
         /// </summary>
         public static decimal GetApeakReductionFactorStartValue(PyroSmart.Utils.Instrument.SystemType systemType)

@@ -57,5 +57,26 @@ namespace Sellezo.PyroSmart.Utils
                 return Quality.UNCERTAIN;
             return Quality.FAILED;
         }
+
+        /// <summary>
+        /// The stringency a stringency level stands for: Relaxed is Low, Standard Normal, Stringent
+        /// High and Pririra OnlyPerfect. Custom stands for none and throws.
+        /// </summary>
+        public static StringencyValue ToStringencyValue(StringencyLevel level)
+        {
+            switch (level)
+            {
+                case StringencyLevel.Relaxed:
+                    return StringencyValue.Low;
+                case StringencyLevel.Standard:
+                    return StringencyValue.Normal;
+                case StringencyLevel.Stringent:
+                    return StringencyValue.High;
+                case StringencyLevel.Pririra:
+                    return StringencyValue.OnlyPerfect;
+                default:
+                    throw new ArgumentException("The stringency level " + level + " stands for no stringency value");
+            }
+        }
     }
 }

@@ -33,8 +33,9 @@ namespace Sellezo.PyroSmart.Utils
 
     public enum WarningType { Normal, Information, Pass, SignalToNoise, ExcelData, Stringency, Regenotyping, POLYMORPHISM, GeneralPolymorphism, PatternError, WarningFactor }
 
+    /// <summary>The polymorphism types in a region, one bit for each PolymorphismType.</summary>
     [System.Flags]
-    public enum PolymorphismFlag { None = 0 }
+    public enum PolymorphismFlag { None = 0, SNP = 1, InDel = 2, AQ_SNP = 4, AQ_Reference = 8, CpG = 16 }
 
     public enum DispensationRegionType { Variable, Constant, Ignore }
 

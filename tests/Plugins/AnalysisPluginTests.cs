@@ -91,7 +91,7 @@ public class AnalysisPluginTests : IDisposable
     [Fact]
     public void AQSetupKeepsItsSequenceAndDispensationOrderInTheRunFile()
     {
-        AQ_1_0.IAQWellAnalysisSetup setup = AQ_1_0.Analysis.NewSetup("CTCAGC[C/T]GTTAG");
+        AQ_1_0.IAQWellAnalysisSetup setup = AQ_1_0.Analysis.NewSetup("CTCAGCC/TGTTAG");
         setup.SetDispOrder("GCTCAGTCGT");
         IRun run = m_Factory.CreateRun(PlateFormats.Format_24Wells);
         run.SetWellSetup(Assay("aq", "GCTCAGTCGT", setup), 3);
@@ -99,7 +99,7 @@ public class AnalysisPluginTests : IDisposable
         IRun loaded = SaveAndLoad(run);
         Assert.Equal(AssayType.AQ, loaded.GetWellSetup(3).Type);
         AQ_1_0.IAQWellAnalysisSetup read = AQ_1_0.Analysis.GetWellAnalysisSetup(loaded, 3);
-        Assert.Equal("CTCAGC[C/T]GTTAG", read.GetS2A());
+        Assert.Equal("CTCAGCC/TGTTAG", read.GetS2A());
         Assert.Equal("GCTCAGTCGT", read.GetDispOrder());
         Assert.True(read.Equal(setup, true));
         Assert.Null(AQ_1_0.Analysis.GetWellAnalysisSetup(loaded, 4));

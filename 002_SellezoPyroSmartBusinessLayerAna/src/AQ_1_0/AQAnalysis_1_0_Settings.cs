@@ -67,7 +67,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.AQ.AQ_1_0
         }
 
         [ApplicationScopedSetting()]
-        [DefaultSettingValue("Normal")]
+        [DefaultSettingValue("Standard")]
         public StringencyLevel StringencyLevel
         {
             // A value in the config that names no StringencyLevel member fails when the settings

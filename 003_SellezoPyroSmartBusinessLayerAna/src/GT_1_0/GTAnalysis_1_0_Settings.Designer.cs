@@ -59,7 +59,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.GT.GT_1_0 {
         }
 
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Normal")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Standard")]
         public Sellezo.PyroSmart.Utils.StringencyLevel StringencyLevel
         {
             get

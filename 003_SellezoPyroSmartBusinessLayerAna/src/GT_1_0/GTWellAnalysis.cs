@@ -2,13 +2,11 @@ using System;
 using Sellezo.PyroSmart.DataLayer.Analysis.GT_1_0;
 using Sellezo.PyroSmart.Interfaces;
 using Sellezo.PyroSmart.Utils;
-using TransportLink.GTAnalysisMethod;
+using Quality = Sellezo.PyroSmart.Utils.Quality;
+using StringencyLevel = Sellezo.PyroSmart.Utils.StringencyLevel;
 using System.Collections.Generic;
-using Sellezo.PyroSmart.DataLayer.DAOs;
 using Sellezo.PyroSmart.BusinessLayer.BusinessObjects;
-using Sellezo.PyroSmart.Utils.CPG;
 using Sellezo.PyroSmart.DataLayer;
-using Sellezo.PyroSmart.BusinessLayer.CPGPluginService;
 using System.Linq;
 using System.Xml;
 

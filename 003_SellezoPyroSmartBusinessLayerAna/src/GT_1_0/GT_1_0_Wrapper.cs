@@ -6,9 +6,9 @@ using System.CodeDom.Compiler;
 using System.IO;
 
 using Sellezo.PyroSmart.Utils;
+using Quality = Sellezo.PyroSmart.Utils.Quality;
+using StringencyLevel = Sellezo.PyroSmart.Utils.StringencyLevel;
 using Sellezo.PyroSmart.DataLayer.Analysis.GT_1_0;
-using Sellezo.PyroSmart.DataLayer.Sample;
-using Sellezo.PyroSmart.DataLayer.SShotFormat;
 using Sellezo.PyroSmart.Analysis.Structures;
 using Sellezo.PyroSmart.Analysis;
 using Sellezo.PyroSmart.Interfaces;

@@ -85,7 +85,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.CpG.CpG_1_0
         }
 
         [ApplicationScopedSetting()]
-        [DefaultSettingValue("Normal")]
+        [DefaultSettingValue("Standard")]
         public StringencyLevel StringencyLevel
         {
             get

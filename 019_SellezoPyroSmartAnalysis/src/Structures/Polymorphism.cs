@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Specialized;
+using Sellezo.PyroSmart.Utils;
 
 namespace Sellezo.PyroSmart.Analysis.Structures
 {
@@ -33,6 +34,15 @@ namespace Sellezo.PyroSmart.Analysis.Structures
         protected void SetActiveAllele()
         {
             m_activeAlleleIdx = m_alleles.Count > 0 ? 0 : -1;
+        }
+
+        /// <summary>
+        /// The flag of a polymorphism type: its bit, so that the flags of a region's
+        /// polymorphisms combine.
+        /// </summary>
+        public static PolymorphismFlag ToPolymorphismFlag(PolymorphismType type)
+        {
+            return (PolymorphismFlag)(1 << (int)type);
         }
 
         public override string ToString()
