@@ -402,7 +402,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0
 			// example, counts 3, 1, 1 over five bases give GOOD, GOOD, GOOD, UNCERTAIN, FAILED.
 			for(int ii=0;ii<GetCurrentGoodBases();ii++)
 			{
-				qArray[index] = Quality.GOOD;
+				qArray[index] = Quality.Good;
 				index++;
 			}
 			for(int ii=0;ii<GetCurrentUncertainBases();ii++)

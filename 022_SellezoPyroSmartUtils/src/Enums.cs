@@ -4,7 +4,7 @@ namespace Sellezo.PyroSmart.Utils
     public enum Quality
     {
         Passed, Checked, Failed, Error, NotAnalyzed, Aborted, NoResult,
-        GOOD, UNCERTAIN, FAILED, Unknown, Invalid, BadExcelData, NoExcelData,
+        Good, UNCERTAIN, FAILED, Unknown, Invalid, BadExcelData, NoExcelData,
         AQAnalyzed, Deselected, FailedPattern, FailedWarning, MaxQuality, NotEvaluated, NotSet, UNDEFINED
     }
 

@@ -58,6 +58,18 @@ namespace Sellezo.PyroSmart.Analysis.MatlabWrapper
             return CreateMatrix(values, 1, values.Length);
         }
 
+        /// <summary>
+        /// Returns an M x N array from [M, N] values.
+        /// </summary>
+        public static IntPtr DoubleMatrixToMxMatrix(double[,] values)
+        {
+            int rows = values.GetLength(0), columns = values.GetLength(1);
+            double[] columnwise = new double[rows * columns];
+            for (int i = 0; i < columnwise.Length; i++)
+                columnwise[i] = values[i % rows, i / rows];
+            return CreateMatrix(columnwise, rows, columns);
+        }
+
         public static IntPtr IntegerArrayToMxColVector(int[] values)
         {
             return DoubleArrayToMxColVector(Array.ConvertAll(values, v => (double)v));

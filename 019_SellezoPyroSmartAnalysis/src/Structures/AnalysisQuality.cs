@@ -34,7 +34,7 @@ namespace Sellezo.PyroSmart.Analysis.Structures
                 case Quality.UNDEFINED:
                     return 0;
                 case Quality.Passed:
-                case Quality.GOOD:
+                case Quality.Good:
                 case Quality.AQAnalyzed:
                     return 2;
                 case Quality.Checked:
