@@ -59,15 +59,15 @@ namespace Sellezo.PyroSmart.Analysis.MatlabWrapper
         }
 
         /// <summary>
-        /// Returns an M x N array from [M, N] values.
+        /// Returns an M x N array of an [M, N] matrix.
         /// </summary>
-        public static IntPtr DoubleMatrixToMxMatrix(double[,] values)
+        public static IntPtr DoubleMatrixToMxMatrix(double[,] matrix)
         {
-            int rows = values.GetLength(0), columns = values.GetLength(1);
-            double[] columnwise = new double[rows * columns];
-            for (int i = 0; i < columnwise.Length; i++)
-                columnwise[i] = values[i % rows, i / rows];
-            return CreateMatrix(columnwise, rows, columns);
+            int rows = matrix.GetLength(0);
+            double[] values = new double[matrix.Length];
+            for (int i = 0; i < values.Length; i++)
+                values[i] = matrix[i % rows, i / rows];
+            return CreateMatrix(values, rows, matrix.GetLength(1));
         }
 
         public static IntPtr IntegerArrayToMxColVector(int[] values)

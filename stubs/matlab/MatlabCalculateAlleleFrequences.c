@@ -1,16 +1,16 @@
 /*
- * Stands in for MatlabCalculateAlleleFrequences.dll, the compiled MATLAB calculation of allele
- * frequencies (MATLAB Compiler Runtime), which cannot be had here. Built into
+ * Stands in for MatlabCalculateAlleleFrequences.dll, the compiled MATLAB allele frequency
+ * calculation (MATLAB Compiler Runtime), which cannot be had here. Built into
  * libMatlabCalculateAlleleFrequences.so, which Mono loads for the DllImport of 005's
  * FrequencyCalculation NativeMethods.
  *
- * Input: the theoretical alternatives of a region, an m x n array (a column of m peaks, in
- * signal, per alternative) and the m measured peaks. The weights w >= 0 of the mix of
- * alternatives that best explains the measured peaks are found by non-negative least squares;
- * the scale of the mix is left free, so the frequencies are the weights over their sum (they
- * sum to one). The deviation is the residual of the fit relative to the measured peaks,
- * |y - A w| / |y|. Outputs: the n frequencies (1 x n) and the deviation. Returns a status
- * scalar: 0 when done, 1 when the inputs do not fit together or leave nothing to fit.
+ * The theoretical alternatives are a matrix with one row per allele and one column per
+ * dispensation (in signal), the measured values one per dispensation. The weights w >= 0 of the
+ * mix of alleles that best explains the measured values are found by non-negative least squares
+ * (nnls.h); the scale of the mix is left free, so the frequencies are the weights over their sum
+ * (they sum to one). The deviation is what the fit leaves relative to the measured values,
+ * |y - T'w| / |y|. Outputs: the frequencies (one per allele) and the deviation.
+ * Returns a status scalar: 0 when done, 1 when the sizes do not fit or nothing is fitted.
  */
 #include "mxarray.h"
 #include "nnls.h"
@@ -21,28 +21,35 @@ void MatlabCalculateAlleleFrequencesTerminate(void) {}
 mxArray *mlfCalculateAlleleFrequences(mxArray **alleleFrequencies, mxArray **deviation,
     const mxArray *theoreticalAlternatives, const mxArray *measuredValues)
 {
-    size_t m = mxGetM(theoreticalAlternatives), n = mxGetN(theoreticalAlternatives);
-    const double *a = mxGetPr(theoreticalAlternatives), *y = mxGetPr(measuredValues);
-    if (n == 0 || m == 0 || mxGetNumberOfElements(measuredValues) != m)
+    size_t k = mxGetM(theoreticalAlternatives), n = mxGetN(theoreticalAlternatives);
+    const double *t = mxGetPr(theoreticalAlternatives), *y = mxGetPr(measuredValues);
+    if (k == 0 || n == 0 || mxGetNumberOfElements(measuredValues) != n)
         return mxCreateDoubleScalar(1);
 
-    double *w = malloc(n * sizeof(double)), sum = 0, residual = 0, measured = 0;
-    int status = nnls(a, m, n, y, w);
-    for (size_t j = 0; j < n; j++)
-        sum += w[j];
-    if (status == 0 && sum > 0) {
-        for (size_t i = 0; i < m; i++) {
-            double fit = 0;
-            for (size_t j = 0; j < n; j++)
-                fit += a[i + m * j] * w[j];
-            residual += (y[i] - fit) * (y[i] - fit);
-            measured += y[i] * y[i];
-        }
-        *alleleFrequencies = mxCreateDoubleMatrix(1, n, 0);
+    /* The alleles as columns: a[j + n * r] is allele r at dispensation j. */
+    double *a = malloc(n * k * sizeof(double)), *w = malloc(k * sizeof(double));
+    for (size_t r = 0; r < k; r++)
         for (size_t j = 0; j < n; j++)
-            mxGetPr(*alleleFrequencies)[j] = w[j] / sum;
+            a[j + n * r] = t[r + j * k];
+    double sum = 0, residual = 0, measured = 0;
+    int status = nnls(a, n, k, y, w);
+    for (size_t r = 0; r < k; r++)
+        sum += w[r];
+    int done = status == 0 && sum > 0;
+    if (done) {
+        for (size_t j = 0; j < n; j++) {
+            double fit = 0;
+            for (size_t r = 0; r < k; r++)
+                fit += a[j + n * r] * w[r];
+            residual += (y[j] - fit) * (y[j] - fit);
+            measured += y[j] * y[j];
+        }
+        *alleleFrequencies = mxCreateDoubleMatrix(k, 1, 0);
+        for (size_t r = 0; r < k; r++)
+            mxGetPr(*alleleFrequencies)[r] = w[r] / sum;
         *deviation = mxCreateDoubleScalar(sqrt(residual / measured));
     }
+    free(a);
     free(w);
-    return mxCreateDoubleScalar(status == 0 && sum > 0 ? 0 : 1);
+    return mxCreateDoubleScalar(done ? 0 : 1);
 }

@@ -4,22 +4,19 @@ using Sellezo.PyroSmart.Analysis.AnalysisSteps.AQAnalysis.Properties;
 using Sellezo.PyroSmart.Analysis.AnalysisSteps.PolymorphismCalculation;
 using Sellezo.PyroSmart.Analysis.MatlabWrapper;
 using Sellezo.PyroSmart.Analysis.Structures;
+using Sellezo.PyroSmart.Exceptions;
 using Sellezo.PyroSmart.Utils;
 
 namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.AQAnalysis.FrequencyCalculation
 {
     /// <summary>
-    /// Calculates the allele frequencies of the polymorphisms: in each out of phase region that
-    /// holds one polymorphism, the mix of the region's alternatives (one per allele) that best
-    /// explains the measured peaks of its dispensations. Every polymorphism of such a region gets
-    /// an AQAnalysisResult.
+    /// Allele frequencies through the compiled MATLAB libraries MatlabCalculateAlleleFrequences and
+    /// MatlabCalculateInDelFrequences: in each out of phase region that holds one polymorphism,
+    /// the mix of the region's alternatives (one per allele) that best explains the measured peaks
+    /// of its dispensations. Every polymorphism of such a region gets an AQAnalysisResult.
     /// </summary>
     public class FrequencyCalculationAnalysis : PolymorphismCalculationAnalysis
     {
-        public FrequencyCalculationAnalysis()
-        {
-        }
-
         /// <summary>
         /// Sets the results on the polymorphisms of the in data's (scaled) histogram, which the
         /// result then carries.
@@ -34,11 +31,11 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.AQAnalysis.FrequencyCalculati
                 OutOfPhaseRegion oofRegion = region as OutOfPhaseRegion;
                 if (oofRegion == null)
                     continue;
-                List<Polymorphism> polymorphisms = oofRegion.Sequence.SubSequences.FindAll(s => s is Polymorphism).ConvertAll(s => (Polymorphism)s);
+                List<SubSequence> polymorphisms = oofRegion.Sequence.SubSequences.FindAll(s => s is Polymorphism);
                 // As in the quality step, only a region of one polymorphism is analyzed.
                 if (polymorphisms.Count != 1)
                     continue;
-                Polymorphism polymorphism = polymorphisms[0];
+                Polymorphism polymorphism = (Polymorphism)polymorphisms[0];
                 if (!polymorphism.Analyze)
                     SetResult(polymorphism, NotAnalyzed(AQWarningMessages.DeselectedByUser));
                 else
@@ -48,10 +45,11 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.AQAnalysis.FrequencyCalculati
         }
 
         /// <summary>
-        /// A constant sum region is fitted with its alternatives scaled to signal, the scale of
-        /// the mix left free; the polymorphism's scale factor is then its signal per base (the
-        /// peaks that stand out of the noise over the compensated bases of the region). A
-        /// variable sum region is fitted with the scale factors of its dispensations.
+        /// A constant sum region is fitted with its alternatives scaled to signal (the scale
+        /// factors of its dispensations folded in), the scale of the mix left free; the
+        /// polymorphism's scale factor is then its signal per base: the peaks that stand out of
+        /// the noise over the compensated bases of the region. The alleles of a variable sum
+        /// region differ in length, so it is fitted at the scale factors of its dispensations.
         /// </summary>
         private static AQAnalysisResult CalculateFrequencies(OutOfPhaseRegion region, Polymorphism polymorphism,
             FrequencyCalculationInData inData, FrequencyCalculationParameters parameters)
@@ -73,28 +71,25 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.AQAnalysis.FrequencyCalculati
                 foreach (TheoreticalAlternative alternative in alternatives)
                     alternative.SetScaleFactor(i, scaleFactors[i]);
             }
-
-            double[] frequencies;
-            double deviation;
-            bool calculated;
-            if (region is ConstantSumRegion)
-            {
+            bool constantSum = region is ConstantSumRegion;
+            if (constantSum)
                 GetCompensatedAndScaledTheoreticalAlternatives(alternatives);
-                calculated = CalculateAlleleFrequencies(alternatives, signalValues.GetIntensities(), null, out frequencies, out deviation);
-            }
-            else
+            double[,] theoreticalAlternatives = new double[alternatives.Length, region.Length];
+            for (int a = 0; a < alternatives.Length; a++)
             {
-                calculated = CalculateAlleleFrequencies(alternatives, signalValues.GetIntensities(), scaleFactors, out frequencies, out deviation);
+                for (int i = 0; i < region.Length; i++)
+                    theoreticalAlternatives[a, i] = alternatives[a][i];
             }
-            if (!calculated)
-                return NotAnalyzed(AQWarningMessages.InsufficientDataGeneral);
+
+            double deviation;
+            double[] frequencies = constantSum
+                ? CallMatlabAlleleFrequencyCalculator(theoreticalAlternatives, signalValues.GetIntensities(), out deviation)
+                : CallMatlabInDelFrequencyCalculator(theoreticalAlternatives, signalValues.GetIntensities(), scaleFactors, out deviation);
 
             string[] alleles = new string[polymorphism.Alleles.Count];
             polymorphism.Alleles.CopyTo(alleles, 0);
             FrequencyResult frequencyResult = new FrequencyResult(alleles, frequencies, deviation);
-            if (region is ConstantSumRegion)
-                return new AQAnalysisResult(frequencyResult, peakSum / compensatedPeakSum);
-            return new AQAnalysisResult(frequencyResult);
+            return constantSum ? new AQAnalysisResult(frequencyResult, peakSum / compensatedPeakSum) : new AQAnalysisResult(frequencyResult);
         }
 
         private static AQAnalysisResult NotAnalyzed(string message)
@@ -106,63 +101,76 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.AQAnalysis.FrequencyCalculati
         }
 
         /// <summary>
-        /// Hands the alternatives (a column each, one row per dispensation) and the measured peaks
-        /// to the MATLAB routine: for alleles without scale factors, with them for InDels. False
-        /// when the routine finds nothing to fit.
+        /// Fits the measured values with the theoretical values of the alleles (one row each, one
+        /// column per dispensation) and returns the frequency of each allele; bgLevel gets the
+        /// deviation of the fit, what the alleles leave unexplained relative to the measured
+        /// values. Failures of the library reach the caller as PyroSmartAnalysisException.
         /// </summary>
-        private static bool CalculateAlleleFrequencies(TheoreticalAlternative[] alternatives, double[] measuredValues,
-            double[] scaleFactors, out double[] frequencies, out double deviation)
+        public static double[] CallMatlabAlleleFrequencyCalculator(double[,] theoreticalAlternatives, double[] measuredValues, out double bgLevel)
         {
-            double[,] theoreticalAlternatives = new double[measuredValues.Length, alternatives.Length];
-            for (int a = 0; a < alternatives.Length; a++)
-            {
-                for (int i = 0; i < measuredValues.Length; i++)
-                    theoreticalAlternatives[i, a] = alternatives[a][i];
-            }
-
-            if (scaleFactors == null)
-                NativeMethods.MatlabCalculateAlleleFrequencesInitialize();
-            else
-                NativeMethods.MatlabCalculateInDelFrequencesInitialize();
-            IntPtr mxTheoreticalAlternatives = IntPtr.Zero, mxMeasuredValues = IntPtr.Zero, mxScaleFactors = IntPtr.Zero;
-            IntPtr mxFrequencies = IntPtr.Zero, mxDeviation = IntPtr.Zero, mxResult = IntPtr.Zero;
+            NativeMethods.MatlabCalculateAlleleFrequencesInitialize();
+            IntPtr inAlternatives = IntPtr.Zero, inMeasured = IntPtr.Zero, status = IntPtr.Zero,
+                outFrequencies = IntPtr.Zero, outDeviation = IntPtr.Zero;
             try
             {
-                mxTheoreticalAlternatives = CMatlabWrapper.DoubleMatrixToMxMatrix(theoreticalAlternatives);
-                mxMeasuredValues = CMatlabWrapper.DoubleArrayToMxVector(measuredValues);
-                if (scaleFactors == null)
-                {
-                    mxResult = NativeMethods.mlfCalculateAlleleFrequences(ref mxFrequencies, ref mxDeviation,
-                        mxTheoreticalAlternatives, mxMeasuredValues);
-                }
-                else
-                {
-                    mxScaleFactors = CMatlabWrapper.DoubleArrayToMxVector(scaleFactors);
-                    mxResult = NativeMethods.mlfCalculateInDelFrequences(ref mxFrequencies, ref mxDeviation,
-                        mxTheoreticalAlternatives, mxMeasuredValues, mxScaleFactors);
-                }
-                if (CMatlabWrapper.MxScalarToDouble(mxResult) != 0)
-                {
-                    frequencies = null;
-                    deviation = double.NaN;
-                    return false;
-                }
-                frequencies = CMatlabWrapper.MxVectorToDoubleArray(mxFrequencies);
-                deviation = CMatlabWrapper.MxScalarToDouble(mxDeviation);
-                return true;
+                inAlternatives = CMatlabWrapper.DoubleMatrixToMxMatrix(theoreticalAlternatives);
+                inMeasured = CMatlabWrapper.DoubleArrayToMxColVector(measuredValues);
+                status = NativeMethods.mlfCalculateAlleleFrequences(ref outFrequencies, ref outDeviation, inAlternatives, inMeasured);
+                if (CMatlabWrapper.MxScalarToDouble(status) != 0)
+                    throw new PyroSmartAnalysisException("The allele frequency calculation failed");
+                bgLevel = CMatlabWrapper.MxScalarToDouble(outDeviation);
+                return CMatlabWrapper.MxVectorToDoubleArray(outFrequencies);
+            }
+            catch (PyroSmartException)
+            {
+                throw;
+            }
+            catch (Exception e)
+            {
+                throw new PyroSmartAnalysisException("The allele frequency calculation failed", e);
             }
             finally
             {
-                CMatlabWrapper.Destroy(mxTheoreticalAlternatives);
-                CMatlabWrapper.Destroy(mxMeasuredValues);
-                CMatlabWrapper.Destroy(mxScaleFactors);
-                CMatlabWrapper.Destroy(mxFrequencies);
-                CMatlabWrapper.Destroy(mxDeviation);
-                CMatlabWrapper.Destroy(mxResult);
-                if (scaleFactors == null)
-                    NativeMethods.MatlabCalculateAlleleFrequencesTerminate();
-                else
-                    NativeMethods.MatlabCalculateInDelFrequencesTerminate();
+                CMatlabWrapper.Destroy(inAlternatives);
+                CMatlabWrapper.Destroy(inMeasured);
+                CMatlabWrapper.Destroy(status);
+                CMatlabWrapper.Destroy(outFrequencies);
+                CMatlabWrapper.Destroy(outDeviation);
+                NativeMethods.MatlabCalculateAlleleFrequencesTerminate();
+            }
+        }
+
+        /// <summary>
+        /// As CallMatlabAlleleFrequencyCalculator, for the alleles of an InDel (theoretical values
+        /// in bases) at the given scale factors of the dispensations, through
+        /// MatlabCalculateInDelFrequences.
+        /// </summary>
+        private static double[] CallMatlabInDelFrequencyCalculator(double[,] theoreticalAlternatives, double[] measuredValues,
+            double[] scaleFactors, out double deviation)
+        {
+            NativeMethods.MatlabCalculateInDelFrequencesInitialize();
+            IntPtr inAlternatives = IntPtr.Zero, inMeasured = IntPtr.Zero, inScaleFactors = IntPtr.Zero, status = IntPtr.Zero,
+                outFrequencies = IntPtr.Zero, outDeviation = IntPtr.Zero;
+            try
+            {
+                inAlternatives = CMatlabWrapper.DoubleMatrixToMxMatrix(theoreticalAlternatives);
+                inMeasured = CMatlabWrapper.DoubleArrayToMxColVector(measuredValues);
+                inScaleFactors = CMatlabWrapper.DoubleArrayToMxColVector(scaleFactors);
+                status = NativeMethods.mlfCalculateInDelFrequences(ref outFrequencies, ref outDeviation, inAlternatives, inMeasured, inScaleFactors);
+                if (CMatlabWrapper.MxScalarToDouble(status) != 0)
+                    throw new PyroSmartAnalysisException("The InDel frequency calculation failed");
+                deviation = CMatlabWrapper.MxScalarToDouble(outDeviation);
+                return CMatlabWrapper.MxVectorToDoubleArray(outFrequencies);
+            }
+            finally
+            {
+                CMatlabWrapper.Destroy(inAlternatives);
+                CMatlabWrapper.Destroy(inMeasured);
+                CMatlabWrapper.Destroy(inScaleFactors);
+                CMatlabWrapper.Destroy(status);
+                CMatlabWrapper.Destroy(outFrequencies);
+                CMatlabWrapper.Destroy(outDeviation);
+                NativeMethods.MatlabCalculateInDelFrequencesTerminate();
             }
         }
     }
