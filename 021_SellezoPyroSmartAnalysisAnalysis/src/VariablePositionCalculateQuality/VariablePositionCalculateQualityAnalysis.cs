@@ -215,15 +215,16 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.VariablePositionCalculateQual
         }
 
         /// <summary>
-        /// How far the scale the polymorphism's result was fitted with departs from the template's
-        /// scale in the region (|ratio - 1|), against the stringency adapted normalization limits.
+        /// How well the scale the polymorphism's result was fitted with agrees with the template's
+        /// scale in the region (the smaller over the larger, 1 when equal), against the stringency
+        /// adapted normalization limits, lower being worse.
         /// </summary>
         protected static Quality CalculateNormalizationQuality(SNP snp, OutOfPhaseRegion region, VariablePositionCalculateQualityParameters parameters)
         {
-            double deviation = Math.Abs(snp.AnalysisResult.ScaleFactor / MeanScaleFactor(region, false) - 1);
-            return AddWarningAtPosition(snp.AnalysisResult.Quality, deviation, parameters.GetStringencyAdaptedNormalizationLimits(),
+            double ratio = snp.AnalysisResult.ScaleFactor / MeanScaleFactor(region, false);
+            return AddWarningAtPosition(snp.AnalysisResult.Quality, Math.Min(ratio, 1 / ratio), parameters.GetStringencyAdaptedNormalizationLimits(),
                 AnalysisWarningMessages.UncertainNormalization, AnalysisWarningMessages.FailedNormalization, WarningSeverity.Warning,
-                WarningType.PatternError, true, false, parameters.SaveIgnoredWarnings);
+                WarningType.PatternError, false, false, parameters.SaveIgnoredWarnings);
         }
 
         /// <summary>
