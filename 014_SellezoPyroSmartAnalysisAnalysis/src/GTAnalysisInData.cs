@@ -1,6 +1,5 @@
 namespace Sellezo.PyroSmart.Analysis.AnalysisMethods.GTAnalysis {
     using System;
-    using Sellezo.PyroSmart.Analysis.AnalysisSteps.CommonAnalysisSteps;
     using Sellezo.PyroSmart.Analysis.AnalysisSteps.MeasureBaseLine;
     using Sellezo.PyroSmart.Analysis.AnalysisSteps.PeakCharacterisation;
     using Sellezo.PyroSmart.Analysis.AnalysisSteps.ParseSequence;

@@ -6,7 +6,6 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisMethods.GTAnalysis {
     using Sellezo.PyroSmart.Analysis.AnalysisSteps.GTAnalysis.CalculateQuality;
     using Sellezo.PyroSmart.Analysis.AnalysisSteps.GTAnalysis;
 
-    using Sellezo.PyroSmart.Analysis.AnalysisSteps.CommonAnalysisSteps;
     using Sellezo.PyroSmart.Analysis.AnalysisSteps.MeasureBaseLine;
     using Sellezo.PyroSmart.Analysis.AnalysisSteps.ParseSequence;
     using Sellezo.PyroSmart.Analysis.AnalysisSteps.CompensateTheoreticalHistogram;

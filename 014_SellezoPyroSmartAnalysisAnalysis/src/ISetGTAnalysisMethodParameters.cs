@@ -1,5 +1,4 @@
 namespace Sellezo.PyroSmart.Analysis.AnalysisMethods.GTAnalysis {
-    using Sellezo.PyroSmart.Analysis.AnalysisSteps.CommonAnalysisSteps;
     using Sellezo.PyroSmart.Utils;
 
     /// <summary>

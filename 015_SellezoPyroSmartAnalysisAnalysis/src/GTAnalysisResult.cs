@@ -1,6 +1,5 @@
 using System;
 using Sellezo.PyroSmart.Analysis.Structures;
-using Sellezo.PyroSmart.Utils.Math;
 
 namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.GTAnalysis
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Sellezo.PyroSmart.Analysis.Parameters;
 using Sellezo.PyroSmart.Analysis.Structures;
 using Sellezo.PyroSmart.Analysis.AnalysisSteps.GTAnalysis.Properties;
 using System.Collections.Specialized;

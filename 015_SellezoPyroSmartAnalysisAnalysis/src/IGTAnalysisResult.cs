@@ -1,5 +1,3 @@
-using Sellezo.PyroSmart.Analysis.AnalysisSteps.ChooseConfigSteps;
-using Sellezo.PyroSmart.Analysis.Services;
 using Sellezo.PyroSmart.Analysis.Structures;
 
 namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.GTAnalysis

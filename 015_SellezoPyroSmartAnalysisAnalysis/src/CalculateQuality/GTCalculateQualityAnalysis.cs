@@ -2,14 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Sellezo.PyroSmart.Analysis.AnalysisSteps.CalculateQuality;
-using Sellezo.PyroSmart.Analysis.AnalysisSteps.Common.CalculateQuality;
 using Sellezo.PyroSmart.Analysis.AnalysisSteps.GTAnalysis.Properties;
 using Sellezo.PyroSmart.Analysis.AnalysisSteps.VariablePositionCalculateQuality;
-using Sellezo.PyroSmart.Analysis.Exceptions;
-using Sellezo.PyroSmart.Analysis.Output;
-using Sellezo.PyroSmart.Analysis.Settings;
 using Sellezo.PyroSmart.Analysis.Structures;
-using Sellezo.PyroSmart.Analysis.Utils;
 using Sellezo.PyroSmart.Utils;
 
 namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.GTAnalysis.CalculateQuality

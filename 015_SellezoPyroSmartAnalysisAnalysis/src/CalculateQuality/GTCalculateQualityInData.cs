@@ -1,6 +1,4 @@
 using Sellezo.PyroSmart.Analysis.AnalysisSteps.ComputeScaleAndDropOff;
-using Sellezo.PyroSmart.Analysis.AnalysisSteps.Normalization;
-using Sellezo.PyroSmart.Analysis.AnalysisSteps.QualityAndUseOfPeaks;
 using Sellezo.PyroSmart.Analysis.AnalysisSteps.VariablePositionCalculateQuality;
 using Sellezo.PyroSmart.Analysis.Structures;
 

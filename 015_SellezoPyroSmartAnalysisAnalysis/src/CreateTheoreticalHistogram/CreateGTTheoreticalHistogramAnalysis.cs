@@ -1,10 +1,8 @@
 using System;
 
-using Sellezo.PyroSmart.Analysis.Services;
 using Sellezo.PyroSmart.Analysis.Structures;
 using Sellezo.PyroSmart.Analysis.AnalysisSteps.CreateTheoreticalHistogram;
 using Sellezo.PyroSmart.Analysis.AnalysisSteps.DispensationOrderGeneration;
-using Sellezo.PyroSmart.Analysis.AnalysisSteps.ChooseConfigSteps;
 
 namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.GTAnalysis.CreateTheoreticalHistogram
 {

@@ -1,11 +1,7 @@
 using Sellezo.PyroSmart.Analysis.AnalysisSteps.DispensationOrderGeneration;
-using Sellezo.PyroSmart.Analysis.Output;
 using System.Collections.Generic;
 using Sellezo.PyroSmart.Analysis.Structures;
-using Sellezo.PyroSmart.Analysis.Utils;
-using Sellezo.PyroSmart.Analysis.AnalysisSteps.DispensationOrderSplit;
 using Sellezo.PyroSmart.Analysis.AnalysisSteps.GTAnalysis.Properties;
-using Sellezo.PyroSmart.Analysis.Utils.DispensationOrderConnection;
 
 namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.GTAnalysis.DispensationOrderGeneration
 {

@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Sellezo.PyroSmart.Analysis.Services;
 using Sellezo.PyroSmart.Analysis.Structures;
-using Sellezo.PyroSmart.Analysis.AnalysisSteps.ExtractChannelSignals;
-using Sellezo.PyroSmart.Analysis.AnalysisSteps.CreateHistogram;
 using Sellezo.PyroSmart.Analysis.AnalysisSteps.PolymorphismCalculation;
 using Sellezo.PyroSmart.Exceptions;
 using Sellezo.PyroSmart.Analysis.AnalysisSteps.GTAnalysis.Properties;
@@ -141,6 +138,52 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.GTAnalysis.GenotypeCalculatio
                 FindBestMatchingGenotypes(signalValues, inDelRegion, snAdjustedRealPeakSum, patternWeight, distanceWeight, inDelRegion.TheoreticalAlternatives, out calculatedScaleFactor);
 
             return genotypeResult;
+        }
+
+        /// <summary>
+        /// Calculates the genotype of every out of phase region that holds a polymorphism to
+        /// analyze, from the region's part of the measured peaks, and sets the results on the
+        /// region's polymorphisms. Works on the histogram given, which is returned.
+        /// </summary>
+        private static TheoreticalHistogram CalculateGenotypes(TheoreticalHistogram theoreticalHistogram, Histogram signalValues,
+            Histogram signalToNoiseValues, int[] realPeaks, double realPeakLevel, GenotypeCalculationParameters parameters)
+        {
+            foreach (SequenceRegion region in theoreticalHistogram.Regions)
+            {
+                OutOfPhaseRegion polyRegion = region as OutOfPhaseRegion;
+                if (polyRegion == null)
+                    continue;
+                List<Polymorphism> polysOfTheRegion = new List<Polymorphism>();
+                bool analyze = false;
+                foreach (SubSequence subSequence in region.Sequence.SubSequences)
+                {
+                    Polymorphism polymorphism = subSequence as Polymorphism;
+                    if (polymorphism != null)
+                    {
+                        polysOfTheRegion.Add(polymorphism);
+                        analyze |= polymorphism.Analyze;
+                    }
+                }
+                if (!analyze)
+                    continue;
+
+                // The scale of each dispensation (set on the dispensations by the scale and
+                // drop-off step) becomes the scale of the alternatives there.
+                foreach (TheoreticalAlternative alternative in polyRegion.TheoreticalAlternatives)
+                {
+                    for (int i = 0; i < alternative.Length; i++)
+                        alternative.SetScaleFactor(i, polyRegion[i].GetScaleFactor());
+                }
+
+                int start = polyRegion.GetDispensationStartPosition();
+                Histogram regionSignalValues = signalValues.GetRange(start, polyRegion.Length);
+                Histogram regionSignalToNoiseValues = signalToNoiseValues.GetRange(start, polyRegion.Length);
+                List<GTAnalysisResult> results = polyRegion is ConstantSumRegion
+                    ? CalculateGenotypesOnSingleRegion((ConstantSumRegion)polyRegion, regionSignalValues, regionSignalToNoiseValues, parameters)
+                    : CalculateGenotypeOnSingleRegion((VariableSumRegion)polyRegion, regionSignalValues, regionSignalToNoiseValues, parameters);
+                SetResults(results, polysOfTheRegion);
+            }
+            return theoreticalHistogram;
         }
 
         private static void SetResults(List<GTAnalysisResult> results, List<Polymorphism> polysOfTheRegion)

@@ -67,6 +67,15 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.GTAnalysis.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to The alleles of a genotype do not have the same parts..
+        /// </summary>
+        internal static string UnequalAlleles {
+            get {
+                return ResourceManager.GetString("UnequalAlleles", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to One or more parameters are invalid to create dispensation order..
         /// </summary>
         internal static string WrongParamToDispOrder {
