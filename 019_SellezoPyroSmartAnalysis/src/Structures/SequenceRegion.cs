@@ -188,7 +188,7 @@ namespace Sellezo.PyroSmart.Analysis.Structures
 
         /// <summary>
         /// Gets whether the dispensation order reads the whole region: false where it ends before
-        /// the end of the sequence or before the alleles are in phase again.
+        /// a polymorphism still to be read or before the alleles are in phase again.
         /// </summary>
         public bool IsComplete
         {

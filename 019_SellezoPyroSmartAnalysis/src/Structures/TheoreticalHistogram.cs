@@ -51,7 +51,7 @@ namespace Sellezo.PyroSmart.Analysis.Structures
             }
             if (combinations.Count == 1)
                 AddRegion(false, regionStart, combinations.Position, dispensationStart, dispensationOrder.Length,
-                    combinations.Position.SubSequenceIndex == sequence.SubSequences.Count);
+                    sequence.SubSequences.FindIndex(combinations.Position.SubSequenceIndex, s => s is Polymorphism) < 0);
             else
                 AddRegion(true, regionStart, combinations.End, dispensationStart, dispensationOrder.Length, false);
             IndexDispensations();

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Sellezo.PyroSmart.Analysis.Structures;
 
@@ -30,18 +31,21 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.PolymorphismCalculation
 
         /// <summary>
         /// Returns copies of the alternatives, each scaled to the mean peak sum of them all, so
-        /// that they differ in their pattern only.
+        /// that they differ in their pattern only. The alleles of a variable sum region differ in
+        /// length, and so in their peak sums: its alternatives are copied as they are.
         /// </summary>
         public static TheoreticalAlternative[] GetCompensatedAndNormalizedTheoreticalAlternatives(TheoreticalAlternative[] theoreticalAlternatives)
         {
             TheoreticalAlternative[] normalized = new TheoreticalAlternative[theoreticalAlternatives.Length];
+            bool constantSum = Array.TrueForAll(theoreticalAlternatives,
+                a => a.AlleleSequence.Length == theoreticalAlternatives[0].AlleleSequence.Length);
             double meanPeakSum = 0;
             foreach (TheoreticalAlternative alternative in theoreticalAlternatives)
                 meanPeakSum += alternative.GetPeakSum() / theoreticalAlternatives.Length;
             for (int a = 0; a < normalized.Length; a++)
             {
                 normalized[a] = (TheoreticalAlternative)theoreticalAlternatives[a].Clone();
-                double factor = meanPeakSum / normalized[a].GetPeakSum();
+                double factor = constantSum ? meanPeakSum / normalized[a].GetPeakSum() : 1;
                 for (int i = 0; i < normalized[a].Length; i++)
                     normalized[a].SetIntensity(i, normalized[a][i] * factor);
             }
