@@ -1,8 +1,5 @@
 using System;
 using Sellezo.PyroSmart.Exceptions;
-using Sellezo.PyroSmart.Exceptions.DataLayer;
-using Sellezo.PyroSmart.Exceptions.CategorizationLayer;
-using Sellezo.PyroSmart.Exceptions.AnalysisLayer;
 
 namespace DataExporter
 {
@@ -24,7 +21,7 @@ namespace DataExporter
         /// <summary>
         /// enum to determine the type of this node.
         /// </summary>
-        public enum NodeType { CASEBOOK, RUN, DUMMY };
+        public enum NodeType { Folder, Run, Dummy };
 
         /// <summary>
         /// constructor to initialize 

@@ -3,10 +3,8 @@ namespace DataExporter {
     using System.Text;
     using System.Data;
     using System.Data.OracleClient;
-    using PyroSmartUtils;
     using System.Windows.Forms;
     using DataExporter;
-    using PyroSmartException;
 
     /// <summary>
     /// Base for the data-access classes: a subclass sets SelectString, CmdType, SelectParameters,
@@ -226,8 +224,6 @@ namespace DataExporter {
     }
 }
 namespace DataExporter {
-    using PyroSmartException;
-    using PyroSmartUtils;
     using System;
     using System.Data;
     using System.Data.Common;

@@ -9,7 +9,6 @@ using Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0;
 using Sellezo.PyroSmart.BusinessLayer.Analysis.CpG.CpG_1_0;
 using Sellezo.PyroSmart.BusinessLayer.Analysis.AQ.AQ_1_0;
 using Sellezo.PyroSmart.BusinessLayer.Analysis.GT.GT_1_0;
-using Sellezo.PyroSmart.BusinessLayer.CGateway;
 using Sellezo.PyroSmart.DataLayer.FileAccessor;
 using Sellezo.PyroSmart.Utils;
 using Sellezo.PyroSmart.Utils.Instrument;
@@ -110,6 +109,7 @@ namespace DataExporter
 				if(connection != null)
 				{
 					connection.Dispose();
+					databaseConnectionOpen = false;
 				}
 			}
 		}
@@ -144,7 +144,7 @@ namespace DataExporter
 			// Well rows are read before the run is filled. Plate setup, then well setups,
 			// dispensations and intensities, and finally the reagent, instrument and run
 			// information are applied in that order.
-			ArrayList runData = GetRunData(plateId, assayType); 
+			ArrayList runData = GetRunData(plateId, ref assayType); 
 
 			AddPlateSetupData(exportRun, plateId);
 			AddRunData(exportRun, runData, assayType);
@@ -215,7 +215,7 @@ namespace DataExporter
 			return wells;
 		}
 
-		public ArrayList GetRunData(String plateId, AssayType assayType)
+		public ArrayList GetRunData(String plateId, ref AssayType assayType)
 		{
 			string query = String.Empty;
 			String plateType;
@@ -224,7 +224,10 @@ namespace DataExporter
 			ArrayList wells;
 
 			plateType = GetPlateType(plateId);
-			
+			// A run of the SNP folder is a CpG, GT or AQ run as its plate run type says
+			// ("CpG Entry", "GT Entry", "AQ Entry"); a run of the SQA folder stays SQA.
+			if (assayType != AssayType.SQA)
+				assayType = AssayTypeConversion.ConvertToAssayType(plateType.Replace(" Entry", string.Empty));
 			
 			// SQA plates use their own query, which has no S2A or index columns. Every other assay
 			// type uses the SNP query.

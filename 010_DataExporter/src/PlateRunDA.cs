@@ -1,6 +1,4 @@
 namespace DataExporter {
-    using PyroSmartException;
-    using PyroSmartUtils;
     using System.Data;
     using System.Data.Common;
     using System.Data.OracleClient;

@@ -4,10 +4,9 @@ using System.Collections.Generic;
 using Sellezo.PyroSmart.BusinessLayer.BusinessObjects;
 using Sellezo.PyroSmart.DataLayer.Services;
 using Sellezo.PyroSmart.DataLayer.RunObjects.PyroSmartDO_1_1;
-using Sellezo.PyroSmart.DataLayer.DataAccess;
 using Sellezo.PyroSmart.Interfaces;
 using Sellezo.PyroSmart.Utils;
-using Analysis;
+using Instrument = Sellezo.PyroSmart.Utils.Instrument;
 
 namespace DataExporter
 {
