@@ -42,5 +42,9 @@ namespace DataExporter
         /// information about the run
         /// </summary>
         string RunInfo { get; set; }
+        /// <summary>
+        /// save the run to a run file
+        /// </summary>
+        bool Save(string path);
     }
 }

@@ -164,6 +164,15 @@ namespace DataExporter
         }
 
 		/// <summary>
+		/// Saves the run to path through the exporter's file accessor, which first checks the free
+		/// disk space.
+		/// </summary>
+		public new bool Save(string path)
+		{
+			return new PyroSmartFADataExporter(FA.PyroSmartDO).Save(path);
+		}
+
+		/// <summary>
 		/// Insert instrument data for new run
 		/// </summary>
         /// <param name="instrumentName">Instrument name</param>
