@@ -10,7 +10,9 @@ public class ExporterTests
 {
     public ExporterTests()
     {
-        PSQDataExporter.OpenDBConnection("localhost/orcl", "sample_user", "PASSWORD_PLACEHOLDER");
+        // As PSQDataExporter.OpenDBConnection does, without its wait cursor (no display here).
+        PSQDataExporter.DBConnection.ConnectionString = "User Id=sample_user;Password=PASSWORD_PLACEHOLDER;Data Source=localhost/orcl";
+        PSQDataExporter.DBConnection.Open();
     }
 
     /// <summary>The runs under folder as the program's tree shows them (MainForm.treeView1_BeforeExpand).</summary>
