@@ -4,10 +4,9 @@ using System.Collections.Generic;
 using Sellezo.PyroSmart.BusinessLayer.BusinessObjects;
 using Sellezo.PyroSmart.DataLayer.Services;
 using Sellezo.PyroSmart.DataLayer.RunObjects.PyroSmartDO_1_1;
-using Sellezo.PyroSmart.DataLayer.DataAccess;
 using Sellezo.PyroSmart.Interfaces;
 using Sellezo.PyroSmart.Utils;
-using Analysis;
+using Instrument = Sellezo.PyroSmart.Utils.Instrument;
 
 namespace DataExporter
 {
@@ -163,6 +162,15 @@ namespace DataExporter
                 FA.PyroSmartDO.Run.Note = value;
             }
         }
+
+		/// <summary>
+		/// Saves the run to path through the exporter's file accessor, which first checks the free
+		/// disk space.
+		/// </summary>
+		public new bool Save(string path)
+		{
+			return new PyroSmartFADataExporter(FA.PyroSmartDO).Save(path);
+		}
 
 		/// <summary>
 		/// Insert instrument data for new run
