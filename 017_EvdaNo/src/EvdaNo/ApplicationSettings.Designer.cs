@@ -4,7 +4,7 @@ namespace EvdaNo {
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
     public class ApplicationSettings : global::System.Configuration.ApplicationSettingsBase {
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("orcl")]
+        [global::System.Configuration.DefaultSettingValueAttribute("localhost/orcl")]
         public string Server {
             get {
                 return ((string)(this["Server"]));

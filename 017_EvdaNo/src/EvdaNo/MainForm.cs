@@ -221,7 +221,7 @@ namespace EvdaNo
     private void ButtonExport_Click(object sender, EventArgs e)
     {
         string logFileStatement = "";
-        ExportSelectedPlateRuns(TextBoxResultDirectory.Text, AssayType.unknown, ref logFileStatement);
+        ExportSelectedPlateRuns(TextBoxResultDirectory.Text, AssayType.None, ref logFileStatement);
 
         if (flagShowMessageBox)
         {
@@ -655,12 +655,13 @@ namespace EvdaNo
           // InitializeTreeView. Renaming those nodes would silently leave the type unchanged.
           if (child.Text == "SNP Runs")
           {
-            assayType = AssayType.snp;
+            // The exporter takes a run's type (CpG, GT or AQ) from its plate run type.
+            assayType = AssayType.None;
           }
 
           if (child.Text == "SQA Runs")
           {
-            assayType = AssayType.sqa;
+            assayType = AssayType.SQA;
           }
 
           if (!flagCancel)
@@ -717,10 +718,8 @@ namespace EvdaNo
                               {
                                   
 
-                                  // This strips the run name to leave the folder part of the path.
-                                  // Replace removes every occurrence, so a folder whose name
-                                  // contains the run name is also shortened.
-                                  selectionPath = child.FullPath.Replace(child.Text, "");
+                                  // The folder part of the path: the path of the run's parent.
+                                  selectionPath = child.Parent.FullPath;
 
                                   string plateDirectory = System.IO.Path.Combine(resultDirectory, selectionPath);
                                   if (!System.IO.Directory.Exists(plateDirectory))
@@ -1007,10 +1006,7 @@ namespace EvdaNo
 
     private bool ExportPlate(string plateId, string runFileName, string resultDir, AssayType assayType, TextWriter logFile)
     {
-      // Single quotes are doubled, so the plate id is used inside an SQL string literal by the
-      // exporter.
-      plateId = plateId.Replace("'", "''");
-
+      // The plate id is passed as it is: the exporter binds it as a parameter.
       bool success = true;
 
       DataExporter.IRunDataExporter dataExporterRun = null;
@@ -1049,6 +1045,24 @@ namespace EvdaNo
 
       return success;
       
+    }
+
+    /// <summary>
+    /// Saves a converted run as the run file runFileName.pyrorun in resultDir.
+    /// </summary>
+    /// <returns>true if the file was written; a failure is logged</returns>
+    private bool SaveAsQ96Run(IRunDataExporter run, string runFileName, string resultDir, TextWriter logFile)
+    {
+      string fileName = System.IO.Path.Combine(resultDir, runFileName + "." + fileSuffix);
+      try
+      {
+        return run.Save(fileName);
+      }
+      catch (Exception exc)
+      {
+        logFile.WriteLine(System.DateTime.Now.ToString() + " : Error, could not save " + fileName + ": " + exc.Message);
+        return false;
+      }
     }
 
     private void Reset()
@@ -1100,8 +1114,7 @@ namespace EvdaNo
 				}
 				else
 				{														// Replace chars in all files
-					// This branch does not replace backslashes first, unlike the two dialog
-					// branches above.
+					name = name.Replace("\\", " ");
 					return Regex.Replace(name, s_invalidFileNameChars, " ");
 				}
         }
