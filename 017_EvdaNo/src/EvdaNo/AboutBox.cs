@@ -17,7 +17,6 @@ namespace EvdaNo
       FormBorderStyle = FormBorderStyle.FixedDialog;
       MaximizeBox = false;
       MinimizeBox = false;
-      ShowInTaskbar = false;
       StartPosition = FormStartPosition.CenterScreen;
       BackColor = Color.White;
       ClientSize = new Size(320, 130);

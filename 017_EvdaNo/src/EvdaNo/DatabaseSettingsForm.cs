@@ -30,7 +30,6 @@ namespace EvdaNo
       FormBorderStyle = FormBorderStyle.FixedDialog;
       MaximizeBox = false;
       MinimizeBox = false;
-      ShowInTaskbar = false;
       StartPosition = FormStartPosition.CenterParent;
       BackColor = Color.WhiteSmoke;
       ClientSize = new Size(340, 150);

@@ -23,7 +23,6 @@ namespace Sellezo.PyroSmart.Gui.Forms
       FormBorderStyle = FormBorderStyle.FixedDialog;
       MaximizeBox = false;
       MinimizeBox = false;
-      ShowInTaskbar = false;
       StartPosition = FormStartPosition.CenterParent;
       ClientSize = new Size(420, 130);
       BackColor = Color.White;
