@@ -126,7 +126,7 @@ public class AnalysisPluginTests : IDisposable
         Assert.Equal(called, result.GetCurrentBaseCalledSequence());
         Assert.Equal(Incorporations(sequence, order).Select(b => (int)b), result.GetOriginalClassification());
         Assert.Equal(called.Length, result.GetCurrentGoodBases() + result.GetCurrentUncertainBases() + result.GetCurrentFailedBases());
-        Assert.Equal(Quality.GOOD, result.GetOverallQuality());
+        Assert.Equal(Quality.Good, result.GetOverallQuality());
         Assert.False(result.IsEdited());
         Assert.InRange(result.NormAmp, 9, 11);
         Assert.Equal(order.Length, result.GetNormalizedSignalValues().Length);
