@@ -7,6 +7,15 @@ namespace Sellezo.PyroSmart.Utils
     public static class AnalysisUtils
     {
         /// <summary>
+        /// Returns how a deleted stretch of length bases reads in a genotype: one '-' per base, so
+        /// 2 gives "--" (a deletion sorts after a base allele, "AT/--").
+        /// </summary>
+        public static string GetDeletionString(int length)
+        {
+            return new string('-', length);
+        }
+
+        /// <summary>
         /// Splits a well's dispensation order, which holds the reagent dispensations E and S: knownBases
         /// gets the nucleotide dispensations, one letter for each signal value of a pyrogram;
         /// dispensationOrder gets the whole order in upper case, as the instrument dispensed it.
@@ -46,13 +55,13 @@ namespace Sellezo.PyroSmart.Utils
 
         /// <summary>
         /// The quality of the base at position window (1-based) of a read whose bases are good, then
-        /// uncertain, then failed: GOOD when the good bases reach it, UNCERTAIN when the uncertain ones
+        /// uncertain, then failed: Good when the good bases reach it, UNCERTAIN when the uncertain ones
         /// do, else FAILED (also when the read is shorter).
         /// </summary>
         public static Quality GetQualityAtPosition(int window, int good, int uncertain, int failed)
         {
             if (window <= good)
-                return Quality.GOOD;
+                return Quality.Good;
             if (window <= good + uncertain)
                 return Quality.UNCERTAIN;
             return Quality.FAILED;
