@@ -8,6 +8,7 @@ using Sellezo.PyroSmart.Utils;
 using Sellezo.PyroSmart.Utils.Instrument;
 using Xunit;
 using AQ_1_0 = Sellezo.PyroSmart.BusinessLayer.Analysis.AQ.AQ_1_0;
+using GT_1_0 = Sellezo.PyroSmart.BusinessLayer.Analysis.GT.GT_1_0;
 using SQA_1_0 = Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0;
 
 public class AnalysisPluginTests : IDisposable
@@ -104,6 +105,38 @@ public class AnalysisPluginTests : IDisposable
         Assert.True(read.Equal(setup, true));
         Assert.Null(AQ_1_0.Analysis.GetWellAnalysisSetup(loaded, 4));
         Assert.Null(AQ_1_0.Analysis.NewSetup(null));
+        loaded.Dispose();
+    }
+
+    [Fact]
+    public void GTSetupSplitsItsSequenceByTheDispensationOrderAndTakesTheStartValues()
+    {
+        const string order = "TCAGCTATGCAG";
+        GT_1_0.IGTWellAnalysisSetup setup = GT_1_0.Analysis.NewSetup("TTCAGC/TATGCAG");
+        setup.SetDispOrder(order);
+        Assert.Equal(1, setup.GetTotalNrPolymorphisms());
+        Assert.Equal(new[] { "C", "T" }, setup.GetPolymorphismAlleles(0));
+        Assert.Equal("Pos 1", setup.GetPolymorphismName(0));
+        Assert.Equal(3, setup.GetNrRegions());
+        Assert.Equal(order.Length, setup.NormalizationPeaks.Length);
+        Assert.Contains(true, setup.NormalizationPeaks);
+        Assert.Equal(StringencyLevel.Standard, setup.StringencyLevel);
+        Assert.Equal(StringencyValue.Normal, setup.GenotypeStringencyValue);
+        Assert.True(GT_1_0.Analysis.HasTheParametersDefaultValues(setup));
+
+        // A changed parameter is kept when the order changes; the leading peaks the orders share too.
+        setup.APeakReductionFactor = 0.5m;
+        bool[] peaks = setup.NormalizationPeaks;
+        setup.SetDispOrder(order + "TC");
+        Assert.Equal(0.5m, setup.APeakReductionFactor);
+        Assert.Equal(peaks, setup.NormalizationPeaks.Take(order.Length));
+
+        IRun run = m_Factory.CreateRun(PlateFormats.Format_24Wells);
+        run.SetWellSetup(Assay("gt", order + "TC", setup), 7);
+        IRun loaded = SaveAndLoad(run);
+        GT_1_0.IGTWellAnalysisSetup read = GT_1_0.Analysis.GetWellAnalysisSetup(loaded, 7);
+        Assert.True(read.Equal(setup, true));
+        Assert.Equal("TTCAGC/TATGCAG", read.GetS2A());
         loaded.Dispose();
     }
 
