@@ -40,4 +40,7 @@ namespace Sellezo.PyroSmart.Utils
     public enum DispensationRegionType { Variable, Constant, Ignore }
 
     public enum PolymorphismType { SNP, InDel, AQ_SNP, AQ_Reference, CpG }
+
+    /// <summary>A methylation level against the normal range of its site; Unknown without a level.</summary>
+    public enum MetyhlationLevelFlag { Unknown, Low, Normal, High }
 }

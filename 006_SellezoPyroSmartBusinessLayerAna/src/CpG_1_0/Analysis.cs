@@ -8,15 +8,15 @@ using Sellezo.PyroSmart.BusinessLayer.Utilities;
 using Sellezo.PyroSmart.Analysis.Structures;
 using Sellezo.PyroSmart.Analysis.AnalysisMethods;
 using Sellezo.PyroSmart.Analysis.AnalysisMethods.CpGAnalysis;
-using Sellezo.PyroSmart.Analysis.AnalysisMethods.RLUCutOffAnalysis;
 using Sellezo.PyroSmart.Analysis.AnalysisSteps;
 using Sellezo.PyroSmart.Analysis.AnalysisSteps.CpGAnalysis;
-using Sellezo.PyroSmart.Analysis.AnalysisMethods.QualityAssessment;
 using Sellezo.PyroSmart.Analysis.AnalysisSteps.CpGAnalysis.DetermineUseOfPeaks;
 using Sellezo.PyroSmart.Analysis.AnalysisSteps.CpGAnalysis.DispensationOrderGeneration;
 
 namespace Sellezo.PyroSmart.BusinessLayer.Analysis.CpG.CpG_1_0
 {
+    using Exceptions = Sellezo.PyroSmart.Exceptions;
+
     /// <summary>
     /// Initial CpG analysis method
     /// </summary>
@@ -977,7 +977,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.CpG.CpG_1_0
             try
             {
                 Sequence seq = new Sequence(s2a);
-                return seq.Validate(ref error,
+                return seq.Validate(out error,
                                     new CpGAllelesConstraint(),
                                     new CpGSequenceConstraint());
             }

@@ -217,7 +217,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.CpG.CpG_1_0
         /// </summary>
         public Decimal? GetPolymorphismMethylation(int cpgIdx)
         {
-            if (_wrapper.GetPolymorphismType(cpgIdx) == PolymorphismType.CpG)  //if it is a CpG index, otherwise it's considered as a "general" SNP, which holds no methylation measurement
+            if (_wrapper.GetPolymorphismType(cpgIdx) == PolymorphismType.AQ_SNP)  //if it is a CpG index, otherwise it's considered as a "general" SNP, which holds no methylation measurement
                 return _wrapper.GetPolymorphismMethylation(cpgIdx);
             else
                 return null;

@@ -266,6 +266,12 @@ namespace Sellezo.PyroSmart.DataLayer.Analysis.CpG_1_0
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
 		[XmlElement(Type = typeof(CRLUCutOff), ElementName = "RLUCutOff", IsNullable = false, Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "CpG_1_0")]
 		public CRLUCutOff __RLUCutOff;
+		/// <summary>
+		/// The check and failed limits of the bisulfite treatment controls, kept as the RLU cut-off's.
+		/// </summary>
+		[EditorBrowsable(EditorBrowsableState.Advanced)]
+		[XmlElement(Type = typeof(CRLUCutOff), ElementName = "BisulfiteTreatmentControl", IsNullable = false, Form = System.Xml.Schema.XmlSchemaForm.Qualified, Namespace = "CpG_1_0")]
+		public CRLUCutOff __BisulfiteTreatmentControl;
 
 		[XmlIgnore]
 		public decimal APeakReductionFactor { get { return __APeakReductionFactor; } set { __APeakReductionFactor = value; __APeakReductionFactorSpecified = true; } }
@@ -307,6 +313,12 @@ namespace Sellezo.PyroSmart.DataLayer.Analysis.CpG_1_0
 			get { if (__RLUCutOff == null) { __RLUCutOff = new CRLUCutOff(); } return __RLUCutOff; }
 			set { __RLUCutOff = value; }
 		}
+		[XmlIgnore]
+		public CRLUCutOff BisulfiteTreatmentControl
+		{
+			get { if (__BisulfiteTreatmentControl == null) { __BisulfiteTreatmentControl = new CRLUCutOff(); } return __BisulfiteTreatmentControl; }
+			set { __BisulfiteTreatmentControl = value; }
+		}
 	}
 
 	[Serializable]
@@ -330,6 +342,9 @@ namespace Sellezo.PyroSmart.DataLayer.Analysis.CpG_1_0
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
 		[XmlElement(ElementName = "BlankFail", IsNullable = false, Form = System.Xml.Schema.XmlSchemaForm.Qualified, DataType = "string", Namespace = "CpG_1_0")]
 		public string __BlankFail;
+		[EditorBrowsable(EditorBrowsableState.Advanced)]
+		[XmlElement(ElementName = "BisulfiteTreatmentControls", IsNullable = false, Form = System.Xml.Schema.XmlSchemaForm.Qualified, DataType = "string", Namespace = "CpG_1_0")]
+		public string __BisulfiteTreatmentControls;
 
 		[XmlIgnore]
 		public string QualityPeaks { get { return __QualityPeaks; } set { __QualityPeaks = value; } }
@@ -341,6 +356,8 @@ namespace Sellezo.PyroSmart.DataLayer.Analysis.CpG_1_0
 		public string BlankCheck { get { return __BlankCheck; } set { __BlankCheck = value; } }
 		[XmlIgnore]
 		public string BlankFail { get { return __BlankFail; } set { __BlankFail = value; } }
+		[XmlIgnore]
+		public string BisulfiteTreatmentControls { get { return __BisulfiteTreatmentControls; } set { __BisulfiteTreatmentControls = value; } }
 	}
 
 	[Serializable]
