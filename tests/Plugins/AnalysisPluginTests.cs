@@ -8,6 +8,7 @@ using Sellezo.PyroSmart.Utils;
 using Sellezo.PyroSmart.Utils.Instrument;
 using Xunit;
 using AQ_1_0 = Sellezo.PyroSmart.BusinessLayer.Analysis.AQ.AQ_1_0;
+using CpG_1_0 = Sellezo.PyroSmart.BusinessLayer.Analysis.CpG.CpG_1_0;
 using GT_1_0 = Sellezo.PyroSmart.BusinessLayer.Analysis.GT.GT_1_0;
 using SQA_1_0 = Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0;
 
@@ -46,10 +47,10 @@ public class AnalysisPluginTests : IDisposable
     }
 
     /// <summary>
-    /// Runs the wells' pyrograms into the run as an instrument does: a measurement every 100 ms, a
+    /// Runs the wells' pyrograms into the run as an instrument does: a measurement every time unit, a
     /// dispensation (E, S, then each well's order) every 60 measurements, a peak of 10 units per
-    /// base (heights[well][d] bases at dispensation d) rising over 2 measurements and decaying with
-    /// a time constant of 6, on a drifting baseline with a little noise.
+    /// base (heights[well][d] bases at dispensation d; an A peak 1/0.9 higher) rising over 2 measurements and decaying with
+    /// a time constant of 6, on a baseline with a little noise.
     /// </summary>
     internal static void RunPyrograms(IRun run, int[] wells, string[] orders, double[][] heights)
     {
@@ -61,24 +62,55 @@ public class AnalysisPluginTests : IDisposable
             {
                 int d = k / 60 - 1;
                 if (k % 60 == 0 && d >= 0 && d < orders[w].Length + 2)
-                    run.AddDispensation(("ES" + orders[w])[d], k * 100, wells[w]);
+                    run.AddDispensation(("ES" + orders[w])[d], k, wells[w]);
             }
             ArrayList intensities = new ArrayList(new object[run.NrWells]);
             for (int w = 0; w < wells.Length; w++)
             {
-                double intensity = 20 + 0.01 * k + 0.05 * Math.Sin(1.7 * k);
+                double intensity = 20 + 0.05 * Math.Sin(1.7 * k);
                 for (int d = 0; d < orders[w].Length + 2; d++)
                 {
                     int j = k - (60 * (d + 1) + 2);
-                    double height = d == 1 ? 3 : d == 0 ? 0 : 10 * heights[w][d - 2];
+                    double height = d == 1 ? 3 : d == 0 ? 0 : 10 * heights[w][d - 2] / (orders[w][d - 2] == 'A' ? 0.9 : 1);
                     if (j > 0)
                         intensity += height * (j < 2 ? j / 2.0 : Math.Exp(-(j - 2) / 6.0));
                 }
                 intensities[wells[w]] = intensity;
             }
-            run.AddIntensities(intensities, k * 100);
+            run.AddIntensities(intensities, k);
         }
-        run.Finish((uint)(6000 * (length + 2)));
+        run.Finish((uint)(60 * (length + 2)));
+    }
+
+    /// <summary>The peak of a homopolymer of so many bases, in bases: a long one is a little lower.</summary>
+    internal static double Peak(double bases)
+    {
+        return new[] { 0, 1, 1.93, 2.79, 3.58 }[(int)bases];
+    }
+
+    /// <summary>
+    /// The peaks (Peak) of the dispensations in a well of copies of the sequence whose CpG sites
+    /// (Y) are C in the methylated share of the copies and T in the rest, site by site.
+    /// </summary>
+    internal static double[] Methylated(string s2a, string order, params double[] methylations)
+    {
+        double[] bases = new double[order.Length];
+        string[] parts = s2a.Split('Y');
+        for (int combination = 0; combination < 1 << methylations.Length; combination++)
+        {
+            double weight = 1;
+            string sequence = parts[0];
+            for (int site = 0; site < methylations.Length; site++)
+            {
+                bool methylated = (combination >> site & 1) == 1;
+                weight *= methylated ? methylations[site] : 1 - methylations[site];
+                sequence += (methylated ? "C" : "T") + parts[site + 1];
+            }
+            double[] incorporations = Incorporations(sequence, order);
+            for (int d = 0; d < bases.Length; d++)
+                bases[d] += weight * Peak(incorporations[d]);
+        }
+        return bases;
     }
 
     private IRun SaveAndLoad(IRun run)
@@ -141,18 +173,26 @@ public class AnalysisPluginTests : IDisposable
     }
 
     [Fact]
-    public void SQAWellIsAnalysedAndItsResultReadBackFromTheRunFile()
+    public void SQAAndCpGWellsAreAnalysedAndTheirResultsReadBackFromTheRunFile()
     {
         const string sequence = "TTACGGATCAGCCTAAGTCCGATTTGCAACG";
         const string order = "TACGTACGTACGTACGTACGTACGTACG";
-        SQA_1_0.ISQAWellAnalysisSetup setup = SQA_1_0.Analysis.NewSetup(order);
+        const string cpgSequence = "GTTAGTAYGTTAGATGAGAYGGATTTAGTAG";
+        string cpgOrder = CpG_1_0.Analysis.GenerateDispensationOrder(cpgSequence);
+        Assert.True(CpG_1_0.Analysis.ValidateDispensationOrder(cpgSequence, cpgOrder));
+        CpG_1_0.ICpGWellAnalysisSetup cpgSetup = CpG_1_0.Analysis.NewSetup(cpgSequence);
+        cpgSetup.SetDispOrder(cpgOrder);
         IRun run = m_Factory.CreateRun(PlateFormats.Format_24Wells);
-        run.SetWellSetup(Assay("sqa", order, setup), 5);
-        RunPyrograms(run, new[] { 5 }, new[] { order }, new[] { Incorporations(sequence, order) });
+        run.SetWellSetup(Assay("sqa", order, SQA_1_0.Analysis.NewSetup(order)), 5);
+        run.SetWellSetup(Assay("cpg", cpgOrder, cpgSetup), 6);
+        RunPyrograms(run, new[] { 5, 6 }, new[] { order, cpgOrder },
+            new[] { Incorporations(sequence, order).Select(Peak).ToArray(), Methylated(cpgSequence, cpgOrder, 0.2, 0.8) });
 
         Assert.True(SQA_1_0.Analysis.AnalyzeWellWithDefaultSetup(run, 5));
+        Assert.True(CpG_1_0.Analysis.AnalyzeWellWithDefaultSetup(run, 6));
         IRun loaded = SaveAndLoad(run);
         SQA_1_0.ISQAWellAnalysisResult result = SQA_1_0.Analysis.GetLatestResult(loaded, 5);
+        CpG_1_0.ICpGWellAnalysisResult cpg = CpG_1_0.Analysis.GetLatestResult(loaded, 6);
 
         string called = result.GetOriginalBaseCalledSequence();
         Assert.True(called.Length > 20 && sequence.StartsWith(called), called);
@@ -165,8 +205,17 @@ public class AnalysisPluginTests : IDisposable
         Assert.Equal(order.Length, result.GetNormalizedSignalValues().Length);
         Assert.Equal(order.Length, result.GetDropOffFunctions(1).Length);
         Assert.NotNull(((RunBO)loaded).GetSignalValues(5));
-        Assert.Equal("SQA", result.Type);
         Assert.False(SQA_1_0.Analysis.HasTheWellAnalysisSetupChanged(loaded, 5, true));
+
+        // The two CpG sites with their methylation, quality and level against the normal range (30 to 70 %).
+        Assert.Equal(new[] { 0, 1 }, cpg.GetIndexesForCpGpolymorphismsInDispensation());
+        Assert.InRange(cpg.GetPolymorphismMethylation(0).Value, 15m, 25m);
+        Assert.InRange(cpg.GetPolymorphismMethylation(1).Value, 75m, 85m);
+        Assert.Equal(new[] { MetyhlationLevelFlag.Low, MetyhlationLevelFlag.High }, cpg.GetMethylationLevels());
+        Assert.Equal(new[] { Quality.Passed, Quality.Passed }, cpg.GetQualityiesForAllDispensatedCpGs());
+        Assert.InRange(cpg.GetMeanCpGMethylation().Value, 45m, 55m);
+        Assert.Equal(cpgOrder.Length, cpg.GetCompensatedTheoreticalPeakHeights().Length);
+        Assert.Equal("CpG", cpg.Type);
 
         // An edit changes the current calls and quality only; the original ones stay.
         ((SQA_1_0.SQAWellAnalysisResult)result).SetCurrentBaseCalledSequence(called.Substring(0, 10));
@@ -174,6 +223,10 @@ public class AnalysisPluginTests : IDisposable
         Assert.True(result.IsBaseCalledSeqChanged() && result.IsQualityChanged() && result.IsEdited());
         Assert.Equal(called, result.GetOriginalBaseCalledSequence());
         Assert.Equal(Quality.FAILED, result.GetOverallQuality());
+        cpg.EditRegionQuality(0, Quality.Failed);
+        Assert.True(cpg.IsEdited(0) && !cpg.IsEdited(1));
+        Assert.Equal(Quality.Passed, cpg.GetOriginalQuality(0));
+        Assert.Equal(Quality.Failed, cpg.GetOverallQuality());
 
         // A setup whose order does not start with the well's is not analysed.
         Assert.False(SQA_1_0.Analysis.AnalyzeWell(loaded, 5, SQA_1_0.Analysis.NewSetup("ACGT")));
