@@ -79,7 +79,7 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.DetermineUseOfPeaks
         /// <summary>
         /// The user's flags where given (false past their end), else the determined ones.
         /// </summary>
-        private static bool[] Choose(bool[] userDefined, bool[] determined)
+        protected static bool[] Choose(bool[] userDefined, bool[] determined)
         {
             if (userDefined == null)
                 return determined;
