@@ -7,8 +7,8 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.CpGAnalysis
 {
     /// <summary>
     /// Constraint that the methylation of every variable position can be told from the peaks of
-    /// its region: a region of SNPs and CpG sites, read to its end, whose alternatives all give
-    /// different peaks. The polymorphisms of a region that fails are no longer analyzed (their
+    /// its region: a region of one SNP or CpG site, read to its end, as the frequency calculation
+    /// and its quality checks take them. The polymorphisms of a region that fails are no longer analyzed (their
     /// Analyze is cleared); the error names every failure, one per line.
     /// </summary>
     [Serializable]
@@ -33,8 +33,8 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.CpGAnalysis
                     message = CpGWarningMessages.LackOfTerminalInfoInVarPosConstraintError;
                 else if (!(region is SNPRegion))
                     message = CpGWarningMessages.NotSupportedPolymorphism;
-                else if (HasEqualPatterns(region))
-                    message = CpGWarningMessages.AmbiguousMethylationPattern;
+                else if (region.Sequence.SubSequences.FindAll(s => s is Polymorphism).Count > 1)
+                    message = CpGWarningMessages.SeveralVariablePositionsInRegion;
                 if (message == null)
                     continue;
                 foreach (SubSequence subSequence in region.Sequence.SubSequences)
@@ -48,22 +48,6 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.CpGAnalysis
             }
             result = messages.Count > 0 ? new ConstraintError(string.Join(Environment.NewLine, messages.ToArray()), areas) : null;
             return result == null;
-        }
-
-        /// <summary>
-        /// Whether two alternatives of the region give the same peaks, so that their shares of the
-        /// signal cannot be told apart.
-        /// </summary>
-        private static bool HasEqualPatterns(SequenceRegion region)
-        {
-            List<string> patterns = new List<string>();
-            foreach (TheoreticalAlternative alternative in region.TheoreticalAlternatives)
-            {
-                if (patterns.Contains(alternative.ToString()))
-                    return true;
-                patterns.Add(alternative.ToString());
-            }
-            return false;
         }
     }
 }

@@ -40,15 +40,6 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.CpGAnalysis.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Different methylation patterns of the variable positions give the same peaks.
-        /// </summary>
-        internal static string AmbiguousMethylationPattern {
-            get {
-                return ResourceManager.GetString("AmbiguousMethylationPattern", resourceCulture);
-            }
-        }
-        
-        /// <summary>
         ///   Looks up a localized string similar to Bisulfite conversion failed: the bisulfite treatment control shows too high a signal.
         /// </summary>
         internal static string FailedBisulfiteConversion {
@@ -99,6 +90,15 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.CpGAnalysis.Properties {
         internal static string NotSupportedPolymorphism {
             get {
                 return ResourceManager.GetString("NotSupportedPolymorphism", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The variable position is read together with another one and cannot be analyzed.
+        /// </summary>
+        internal static string SeveralVariablePositionsInRegion {
+            get {
+                return ResourceManager.GetString("SeveralVariablePositionsInRegion", resourceCulture);
             }
         }
         
