@@ -46,13 +46,13 @@ namespace Sellezo.PyroSmart.Utils
 
         /// <summary>
         /// The quality of the base at position window (1-based) of a read whose bases are good, then
-        /// uncertain, then failed: GOOD when the good bases reach it, UNCERTAIN when the uncertain ones
+        /// uncertain, then failed: Good when the good bases reach it, UNCERTAIN when the uncertain ones
         /// do, else FAILED (also when the read is shorter).
         /// </summary>
         public static Quality GetQualityAtPosition(int window, int good, int uncertain, int failed)
         {
             if (window <= good)
-                return Quality.GOOD;
+                return Quality.Good;
             if (window <= good + uncertain)
                 return Quality.UNCERTAIN;
             return Quality.FAILED;

@@ -174,7 +174,7 @@ public class SQAAnalysisTests
         SQACalculateQualityResult stringent = Judge(bases, deviations, true);
         Assert.Equal(new[] { 3, 1, 4 }, new[] { stringent.NrGoodBases, stringent.NrUncertainBases, stringent.NrFailedBases });
         Assert.Equal(new[] { 4, 1, 3 }, new[] { stringent.NrOfGoodDispensations, stringent.NrOfUncertainDispensations, stringent.NrOfFailedDispensations });
-        Assert.Equal(Quality.GOOD, stringent.TotalQuality);
+        Assert.Equal(Quality.Good, stringent.TotalQuality);
         Assert.Empty(stringent.Warnings);
 
         // Without stringent homopolymer scoring the homopolymer is only uncertain.

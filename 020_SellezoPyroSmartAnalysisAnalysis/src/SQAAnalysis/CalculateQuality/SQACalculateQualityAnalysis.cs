@@ -66,7 +66,7 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.SQAAnalysis.CalculateQuality
             result.NrOfFailedDispensations = dispensations[2];
             result.TotalQuality = AnalysisUtils.GetQualityAtPosition(parameters.QualityWindowSize, bases[0], bases[1], bases[2]);
 
-            if (parameters.SPFWarningOn && result.TotalQuality != Quality.GOOD && outsideLimits > 0)
+            if (parameters.SPFWarningOn && result.TotalQuality != Quality.Good && outsideLimits > 0)
             {
                 result.Warnings.Add(new Warning(string.Format("{0} peaks are outside the sequence peak factor limits.", outsideLimits), WarningType.Normal, WarningSeverity.Warning));
             }
