@@ -19,12 +19,8 @@ using Sellezo.PyroSmart.Analysis.AnalysisSteps.AQAnalysis.FrequencyCalculation;
 using Sellezo.PyroSmart.Analysis.AnalysisSteps.PolymorphismCalculation;
 using Sellezo.PyroSmart.Analysis.AnalysisSteps.ParseSequence;
 using Sellezo.PyroSmart.Analysis.AnalysisSteps.PeakStatistics;
-using Sellezo.PyroSmart.Utils.SettingsHandling.ApplicationSettings;
 using Sellezo.PyroSmart.Analysis.AnalysisSteps.CpGAnalysis;
-using Sellezo.PyroSmart.Analysis.AnalysisSteps.VarPosApply;
 using Sellezo.PyroSmart.Analysis.AnalysisSteps;
-using Sellezo.PyroSmart.Analysis.AnalysisSteps.CpGAnalysis.UserApply;
-using Sellezo.PyroSmart.Analysis.AnalysisSteps.GeneralApply;
 
 namespace Sellezo.PyroSmart.Analysis.AnalysisMethods.CpGAnalysis
 {
