@@ -13,6 +13,17 @@ namespace DataExporter
 {
     class PyroSmartFADataExporter : PyroSmartFA
     {
+        public PyroSmartFADataExporter()
+        {
+        }
+
+        /// <summary>
+        /// An accessor of the given document, with no file yet.
+        /// </summary>
+        public PyroSmartFADataExporter(PyroSmartDO pyroSmartDO) : base(pyroSmartDO)
+        {
+        }
+
         /// <summary>
         /// Save given PyroSmartDO to file.
         /// </summary>

@@ -7,6 +7,15 @@ namespace Sellezo.PyroSmart.Utils
     public static class AnalysisUtils
     {
         /// <summary>
+        /// Returns how a deleted stretch of length bases reads in a genotype: one '-' per base, so
+        /// 2 gives "--" (a deletion sorts after a base allele, "AT/--").
+        /// </summary>
+        public static string GetDeletionString(int length)
+        {
+            return new string('-', length);
+        }
+
+        /// <summary>
         /// Splits a well's dispensation order, which holds the reagent dispensations E and S: knownBases
         /// gets the nucleotide dispensations, one letter for each signal value of a pyrogram;
         /// dispensationOrder gets the whole order in upper case, as the instrument dispensed it.
