@@ -1,6 +1,8 @@
 namespace Sellezo.PyroSmart.Analysis.AnalysisMethods.CpGAnalysis {
-    
-    
+
+    /// <summary>
+    /// The method-level setting of the CpG analysis: whether peak statistics are logged.
+    /// </summary>
     [global::System.Configuration.SettingsGroupNameAttribute("CpGMethodApplicationScopedParameters")]
     [global::System.Configuration.SettingsProviderAttribute("System.Configuration.LocalFileSettingsProvider")]
     public class CpGMethodApplicationScopedParameters : global::System.Configuration.ApplicationSettingsBase {
