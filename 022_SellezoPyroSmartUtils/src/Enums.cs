@@ -5,7 +5,7 @@ namespace Sellezo.PyroSmart.Utils
     {
         Passed, Checked, Failed, Error, NotAnalyzed, Aborted, NoResult,
         Good, UNCERTAIN, FAILED, Unknown, Invalid, BadExcelData, NoExcelData,
-        AQAnalyzed, Deselected, FailedPattern, FailedWarning, MaxQuality, NotEvaluated, NotSet, UNDEFINED
+        Deselected, MaxQuality, NotEvaluated, NotSet, UNDEFINED
     }
 
     /// <summary>Stringency of the quality assessment.</summary>

@@ -70,9 +70,9 @@ public class AQAnalysisTests
         Assert.InRange(snp.FrequencyResult.GetAlleleFrequency("T"), 0.695, 0.705);
         Assert.InRange(snp.ScaleFactor, 59, 61);
         // Every check passed: the quality is the mark of the AQ checks, without warnings.
-        Assert.Equal(Quality.AQAnalyzed, snp.Quality.Quality);
+        Assert.Equal(Quality.Passed, snp.Quality.Quality);
         Assert.Empty(snp.Quality.Warnings);
-        Assert.Equal(Quality.AQAnalyzed, Assert.Single(result.GetSiteQualites()));
+        Assert.Equal(Quality.Passed, Assert.Single(result.GetSiteQualites()));
         Assert.Equal(typeof(AQAnalysisMethod).Assembly.GetName().Name, result.AnalysisMethodName);
 
         // An InDel (an insertion of C at 30 %) is fitted at the scale of the template.
@@ -89,7 +89,7 @@ public class AQAnalysisTests
         // The pattern (30 % C) holds, but the position gives half the signal per base.
         AQAnalysisResult snp = Position(Run(MakePyrogram(Snp, Order, "TCAGCACTGATC", "TCAGTACTGATC", 0.3, 0.5)));
         Assert.InRange(snp.FrequencyResult.GetAlleleFrequency("C"), 0.295, 0.305);
-        Assert.Equal(Quality.FailedPattern, snp.Quality.Quality);
+        Assert.Equal(Quality.Failed, snp.Quality.Quality);
         Assert.Contains(snp.Quality.Warnings, w => w.Message.StartsWith("Normalization failed."));
     }
 

@@ -115,7 +115,7 @@ public class CpGAnalysisTests
             Assert.Equal(result.GetSiteMethylation(1), ((CpGAnalysisResult)result.GetSiteResult(1)).MethylationLevel);
             // The control is found and shows no signal: every check passed.
             Assert.True(result.DetermineUseOfPeaksResult.BisulfiteTreatmentControls[2]);
-            Assert.Equal(new List<Quality> { Quality.AQAnalyzed, Quality.AQAnalyzed }, result.GetSiteQualites());
+            Assert.Equal(new List<Quality> { Quality.Passed, Quality.Passed }, result.GetSiteQualites());
             Assert.Empty(result.GetRegionWarnings(1));
             Assert.InRange(result.ComputeScaleAndDropOffResult.ScaleFactor, 39.5, 40.5);
             // Region 1 is the first site's C and T, mixed 20 to 80.
@@ -129,8 +129,8 @@ public class CpGAnalysisTests
     public void SignalAtTheBisulfiteControlChecksOrFailsEverySite()
     {
         // 6 % of a C at the control reaches the check limit (0.05), 10 % the fail limit (0.07).
-        foreach (var unconverted in new[] { Tuple.Create(0.06, Quality.FailedWarning, "Uncertain bisulfite conversion"),
-                                            Tuple.Create(0.1, Quality.FailedPattern, "Bisulfite conversion failed") })
+        foreach (var unconverted in new[] { Tuple.Create(0.06, Quality.Checked, "Uncertain bisulfite conversion"),
+                                            Tuple.Create(0.1, Quality.Failed, "Bisulfite conversion failed") })
         {
             CpGAnalysisMethodResult result = Run(MakePyrogram(OrderWithControl, Heights(OrderWithControl, 0.2, 0.8, 2, unconverted.Item1)),
                 new CpGDefaultParametersQ24());

@@ -81,7 +81,7 @@ public class GenotypingTests
         GTAnalysisMethodResult result = Run(MakePyrogram(Snp, "CAGCATGAC", "CAGTATGAC", 0.7, SnpOrder));
         Assert.Equal("C/T", result.GetSiteGenotypeResult(0).Genotype);
         Assert.InRange(result.GetSiteGenotypeResult(0).QDiff, 2, 2.5);
-        Assert.Equal(Quality.FailedPattern, result.GetSiteQuality(0));
+        Assert.Equal(Quality.Failed, result.GetSiteQuality(0));
         Assert.Contains(result.GetSiteResult(0).Quality.Warnings, w => w.Message == "Genotyping failed. The SNP could not be validated reliably.");
 
         // The T of the InDel is read by one dispensation, which only the insertion incorporates.

@@ -203,11 +203,11 @@ public class VariablePositionStepsTests
     {
         // An error (0.03 uncertain, 0.1 failed) and a certainty (6.0 uncertain, 2.5 failed).
         Assert.Equal(Quality.Passed, CalculateQualityAnalysis.GetQuality(0.02, 0.03, 0.1, true));
-        Assert.Equal(Quality.FailedWarning, CalculateQualityAnalysis.GetQuality(0.03, 0.03, 0.1, true));
-        Assert.Equal(Quality.FailedPattern, CalculateQualityAnalysis.GetQuality(0.1, 0.03, 0.1, true));
+        Assert.Equal(Quality.Checked, CalculateQualityAnalysis.GetQuality(0.03, 0.03, 0.1, true));
+        Assert.Equal(Quality.Failed, CalculateQualityAnalysis.GetQuality(0.1, 0.03, 0.1, true));
         Assert.Equal(Quality.Passed, CalculateQualityAnalysis.GetQuality(7, 6.0, 2.5, false));
-        Assert.Equal(Quality.FailedWarning, CalculateQualityAnalysis.GetQuality(6, 6.0, 2.5, false));
-        Assert.Equal(Quality.FailedPattern, CalculateQualityAnalysis.GetQuality(2.5, 6.0, 2.5, false));
+        Assert.Equal(Quality.Checked, CalculateQualityAnalysis.GetQuality(6, 6.0, 2.5, false));
+        Assert.Equal(Quality.Failed, CalculateQualityAnalysis.GetQuality(2.5, 6.0, 2.5, false));
     }
 }
 

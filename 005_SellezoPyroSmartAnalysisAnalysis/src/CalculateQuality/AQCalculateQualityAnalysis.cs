@@ -71,7 +71,7 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.AQAnalysis.CalculateQuality
                     // Window of signal-to-noise values covering this region's dispensations;
                     // GetRange throws if the region runs past the list.
                     List<double> signalToNoises = inData.SignalToNoiseValues.GetRange(region.GetDispensationStartPosition(), region.Length);
-                    poly.AnalysisResult.Quality.AddQuality(Quality.AQAnalyzed);
+                    poly.AnalysisResult.Quality.AddQuality(Quality.Passed);
 
                     // 4 Relative Peak Level
                     CalculateRLUQuality(poly, oofRegion, aqParameters);

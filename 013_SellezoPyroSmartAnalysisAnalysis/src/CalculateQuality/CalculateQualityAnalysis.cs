@@ -42,9 +42,9 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.CalculateQuality
         public static Quality GetQuality(double value, double uncertainLimit, double failLimit, bool higherIsWorse)
         {
             if (higherIsWorse ? value >= failLimit : value <= failLimit)
-                return Quality.FailedPattern;
+                return Quality.Failed;
             if (higherIsWorse ? value >= uncertainLimit : value <= uncertainLimit)
-                return Quality.FailedWarning;
+                return Quality.Checked;
             return Quality.Passed;
         }
     }

@@ -183,8 +183,8 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.GTAnalysis.CalculateQuality
                                   WarningType.WarningFactor,
                                   WarningSeverity.Warning));
 
-                    polyOfTheRegion.AnalysisResult.Quality.AddQuality(Quality.FailedWarning);
-                    ambGenotypeQuality = Quality.FailedWarning;
+                    polyOfTheRegion.AnalysisResult.Quality.AddQuality(Quality.Checked);
+                    ambGenotypeQuality = Quality.Checked;
                 }
             }
 
@@ -261,24 +261,24 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.GTAnalysis.CalculateQuality
 
                     // A pattern failure from either score outranks a warning from the other; only
                     // one warning is added per position.
-                    if (ofQDiff == Quality.FailedPattern ||
-                        ofQScore == Quality.FailedPattern)
+                    if (ofQDiff == Quality.Failed ||
+                        ofQScore == Quality.Failed)
                     {
-                        genotypeQuality = Quality.FailedPattern;
+                        genotypeQuality = Quality.Failed;
 
-                        analysisResult.Quality.AddQuality(Quality.FailedPattern);
+                        analysisResult.Quality.AddQuality(Quality.Failed);
                         analysisResult.Quality.AddWarning(
                             new Warning(
                                 GTWarningMessages.FailedGenotyping,
                                 WarningType.WarningFactor,
                                 WarningSeverity.Warning));
                     }
-                    else if (ofQDiff == Quality.FailedWarning ||
-                        ofQScore == Quality.FailedWarning)
+                    else if (ofQDiff == Quality.Checked ||
+                        ofQScore == Quality.Checked)
                     {
-                        genotypeQuality = Quality.FailedWarning;
+                        genotypeQuality = Quality.Checked;
                         
-                        analysisResult.Quality.AddQuality(Quality.FailedWarning);
+                        analysisResult.Quality.AddQuality(Quality.Checked);
                         analysisResult.Quality.AddWarning(
                             new Warning(
                                 GTWarningMessages.UncertainGenotyping,

@@ -35,15 +35,12 @@ namespace Sellezo.PyroSmart.Analysis.Structures
                     return 0;
                 case Quality.Passed:
                 case Quality.Good:
-                case Quality.AQAnalyzed:
                     return 2;
                 case Quality.Checked:
                 case Quality.UNCERTAIN:
-                case Quality.FailedWarning:
                     return 3;
                 case Quality.Failed:
                 case Quality.FAILED:
-                case Quality.FailedPattern:
                     return 4;
                 case Quality.Error:
                     return 5;

@@ -259,7 +259,7 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.VariablePositionCalculateQual
             if (grade == Quality.Passed)
                 return grade;
             if (!ignore || saveIgnoredWarnings)
-                quality.AddWarning(new Warning(grade == Quality.FailedPattern ? failedMessage : uncertainMessage, type, severity));
+                quality.AddWarning(new Warning(grade == Quality.Failed ? failedMessage : uncertainMessage, type, severity));
             if (ignore)
                 return Quality.Passed;
             quality.AddQuality(grade);
