@@ -35,7 +35,7 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.CalculateQuality
 
         /// <summary>
         /// Grades a value against an uncertain (check) limit and a fail limit, each reached
-        /// inclusively: FailedPattern at the fail limit, FailedWarning at the uncertain limit,
+        /// inclusively: Failed at the fail limit, Checked at the uncertain limit,
         /// else Passed. With higherIsWorse the limits are upper bounds (0.03 and 0.1 for an
         /// error), otherwise lower bounds (6.0 and 2.5 for a certainty).
         /// </summary>

@@ -165,7 +165,7 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.GTAnalysis.CalculateQuality
         }
 
         /// <summary>
-        /// Flags a position as FailedWarning with a warning listing the alternatives whenever the
+        /// Flags a position as Checked with a warning listing the alternatives whenever the
         /// genotype result carries any ambiguous-genotype list, even an empty one.
         /// </summary>
         private static Quality CalculateAmbiguousGenotype(Polymorphism polyOfTheRegion)
