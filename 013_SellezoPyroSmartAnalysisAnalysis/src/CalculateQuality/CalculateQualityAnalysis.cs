@@ -35,16 +35,16 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.CalculateQuality
 
         /// <summary>
         /// Grades a value against an uncertain (check) limit and a fail limit, each reached
-        /// inclusively: FailedPattern at the fail limit, FailedWarning at the uncertain limit,
+        /// inclusively: Failed at the fail limit, Checked at the uncertain limit,
         /// else Passed. With higherIsWorse the limits are upper bounds (0.03 and 0.1 for an
         /// error), otherwise lower bounds (6.0 and 2.5 for a certainty).
         /// </summary>
         public static Quality GetQuality(double value, double uncertainLimit, double failLimit, bool higherIsWorse)
         {
             if (higherIsWorse ? value >= failLimit : value <= failLimit)
-                return Quality.FailedPattern;
+                return Quality.Failed;
             if (higherIsWorse ? value >= uncertainLimit : value <= uncertainLimit)
-                return Quality.FailedWarning;
+                return Quality.Checked;
             return Quality.Passed;
         }
     }
