@@ -213,6 +213,7 @@ public class AnalysisPluginTests : IDisposable
         Assert.InRange(cpg.GetPolymorphismMethylation(1).Value, 75m, 85m);
         Assert.Equal(new[] { MetyhlationLevelFlag.Low, MetyhlationLevelFlag.High }, cpg.GetMethylationLevels());
         Assert.Equal(new[] { Quality.Passed, Quality.Passed }, cpg.GetQualityiesForAllDispensatedCpGs());
+        Assert.Equal(Quality.Passed, cpg.GetOverallQuality());
         Assert.InRange(cpg.GetMeanCpGMethylation().Value, 45m, 55m);
         Assert.Equal(cpgOrder.Length, cpg.GetCompensatedTheoreticalPeakHeights().Length);
         Assert.Equal("CpG", cpg.Type);

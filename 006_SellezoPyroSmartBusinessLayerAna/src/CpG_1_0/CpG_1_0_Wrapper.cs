@@ -515,28 +515,18 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.CpG.CpG_1_0
         }
 
         /// <summary>
-        /// A run file keeps Passed, Checked, Failed and Unknown: each quality is kept as the one
-        /// it ranks with (see AnalysisQuality; an error as Failed), any other as Unknown.
+        /// A run file keeps Passed, Checked, Failed and Unknown; an error is kept as Failed, any
+        /// other quality as Unknown.
         /// </summary>
         private static STResultQuality ToQuality(Quality quality)
         {
             switch (quality)
             {
-                case Quality.Passed:
-                case Quality.Good:
-                case Quality.AQAnalyzed:
-                    return STResultQuality.Passed;
-                case Quality.Checked:
-                case Quality.UNCERTAIN:
-                case Quality.FailedWarning:
-                    return STResultQuality.Checked;
+                case Quality.Passed: return STResultQuality.Passed;
+                case Quality.Checked: return STResultQuality.Checked;
                 case Quality.Failed:
-                case Quality.FAILED:
-                case Quality.FailedPattern:
-                case Quality.Error:
-                    return STResultQuality.Failed;
-                default:
-                    return STResultQuality.Unknown;
+                case Quality.Error: return STResultQuality.Failed;
+                default: return STResultQuality.Unknown;
             }
         }
 
