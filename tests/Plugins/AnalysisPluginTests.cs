@@ -233,4 +233,39 @@ public class AnalysisPluginTests : IDisposable
         Assert.False(SQA_1_0.Analysis.AnalyzeWell(loaded, 5, SQA_1_0.Analysis.NewSetup("ACGT")));
         loaded.Dispose();
     }
+
+    private static string RunExample(int exitCode, params string[] args)
+    {
+        TextWriter console = Console.Out;
+        StringWriter output = new StringWriter();
+        Console.SetOut(output);
+        try
+        {
+            Assert.Equal(exitCode, Examples.Analyze.Program.Main(args));
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return output.ToString();
+    }
+
+    [Fact]
+    public void TheExampleAnalysesEachWellOfItsRunSavesTheRunAndMakesDispensationOrders()
+    {
+        string path = Path.Combine(m_Folder, "plate.pyrorun");
+        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "plate.pyrorun"), path);
+        string output = RunExample(0, "analyze", path);
+        Assert.Contains("A1 sqa (SQA): TTACGGATCAGCCTAAGTCCG (21 good", output);
+        Assert.Contains("A2 aq (AQ): C 30.", output);
+        Assert.Contains("A3 gt (Genotyping): C/T (Passed)", output);
+        Assert.Contains("A4 cpg (CpG): Pos 1 19.", output);
+        IRun saved = (IRun)m_Factory.Load(path);
+        Assert.NotNull(SQA_1_0.Analysis.GetLatestResult(saved, 0));
+        Assert.InRange(CpG_1_0.Analysis.GetLatestResult(saved, 3).GetPolymorphismMethylation(1).Value, 75m, 85m);
+        saved.Dispose();
+
+        Assert.Equal("GCAGACTATG (valid)", RunExample(0, "dispensation-order", "GT", "CAGC/TATGAC").Trim());
+        Assert.StartsWith("no dispensation order", RunExample(1, "dispensation-order", "GT", "AAAA"));
+    }
 }
