@@ -173,6 +173,31 @@ public class AnalysisPluginTests : IDisposable
     }
 
     [Fact]
+    public void CpGSetupKeepsTheUsersValuesOverAnOrderChangeAndGoesBackToTheStartValues()
+    {
+        const string s2a = "GTTAGTAYGTTAGATGAGAYGGATTTAGTAG";
+        string order = CpG_1_0.Analysis.GenerateDispensationOrder(s2a);
+        CpG_1_0.ICpGWellAnalysisSetup setup = CpG_1_0.Analysis.NewSetup(s2a);
+        setup.SetDispOrder(order);
+        Assert.Equal(new[] { 0, 1 }, setup.GetAnalyzePolymorphisms());
+        Assert.Equal(PolymorphismType.AQ_SNP, setup.GetPolymorphismType(0));
+        Assert.Equal(30m, setup.GetPolymorphismLowMethylationLimit(0));
+        Assert.Equal(order.Length, setup.BisulfiteTreatmentControls.Length);
+        Assert.True(CpG_1_0.Analysis.HasTheParametersDefaultValues(setup));
+        Assert.False(CpG_1_0.Analysis.HasTheWellAnalysisSetupChanged(setup, null, true));
+
+        // A changed value stays over a new order, and the setup counts as changed until ToDefault.
+        setup.APeakReductionFactor = 0.5m;
+        setup.SetDispOrder(order + "TG");
+        Assert.Equal(0.5m, setup.APeakReductionFactor);
+        Assert.Equal(order.Length + 2, setup.NormalizationPeaks.Length);
+        Assert.True(CpG_1_0.Analysis.HasTheWellAnalysisSetupChanged(setup, null, true));
+        setup.ToDefault();
+        Assert.Equal(order + "TG", setup.GetDispOrder());
+        Assert.False(CpG_1_0.Analysis.HasTheWellAnalysisSetupChanged(setup, null, true));
+    }
+
+    [Fact]
     public void SQAAndCpGWellsAreAnalysedAndTheirResultsReadBackFromTheRunFile()
     {
         const string sequence = "TTACGGATCAGCCTAAGTCCGATTTGCAACG";
