@@ -173,13 +173,13 @@ public class CpGAnalysisTests
     public void SequencesAndOrdersACpGAssayCannotReadAreRejected()
     {
         ConstraintError error = null;
-        Assert.False(new Sequence("GTTA[GT]TYGA").Validate(ref error, new CpGAllelesConstraint(), new CpGSequenceConstraint()));
+        Assert.False(new Sequence("GTTA[GT]TYGA").Validate(out error, new CpGAllelesConstraint(), new CpGSequenceConstraint()));
         Assert.Equal("The only variable positions supported are SNPs and CpG sites.", error.Message);
         Assert.Equal(4, error.Areas[0].Start);
-        Assert.False(new Sequence("GTTAGTA").Validate(ref error, new CpGSequenceConstraint()));
+        Assert.False(new Sequence("GTTAGTA").Validate(out error, new CpGSequenceConstraint()));
         Assert.Equal("The sequence to analyze holds no CpG site.", error.Message);
         // A forward site (C/T before G) and a reverse one (A/G after C).
-        Assert.False(new Sequence("TYGACRA").Validate(ref error, new CpGSequenceConstraint()));
+        Assert.False(new Sequence("TYGACRA").Validate(out error, new CpGSequenceConstraint()));
 
         // The order ends before the second site is read to its end: that site is not analyzed.
         Sequence sequence = new Sequence(S2A);

@@ -977,7 +977,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.CpG.CpG_1_0
             try
             {
                 Sequence seq = new Sequence(s2a);
-                return seq.Validate(ref error,
+                return seq.Validate(out error,
                                     new CpGAllelesConstraint(),
                                     new CpGSequenceConstraint());
             }

@@ -13,7 +13,7 @@ namespace Sellezo.PyroSmart.Analysis.Structures
     /// before a G, or an A/G SNP after a C).
     /// </summary>
     [Serializable]
-    public class Sequence
+    public class Sequence : IConstrainable<IConstraint<Sequence>>
     {
         private List<SubSequence> m_subSequences;
 
@@ -184,7 +184,7 @@ namespace Sellezo.PyroSmart.Analysis.Structures
         /// <summary>
         /// Validates the sequence; error gets the failure found, or null.
         /// </summary>
-        public bool Validate(ref ConstraintError error, params IConstraint<Sequence>[] constraints)
+        public bool Validate(out ConstraintError error, params IConstraint<Sequence>[] constraints)
         {
             error = ConstraintError.Validate(this, constraints);
             return error == null;
