@@ -1,5 +1,10 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using DataExporter;
+using Sellezo.PyroSmart.BusinessLayer.BusinessObjects;
+using Sellezo.PyroSmart.Interfaces;
+using Sellezo.PyroSmart.Utils;
 using Xunit;
 
 /// <summary>
@@ -39,5 +44,47 @@ public class ExporterTests
         // GT 2011-05-13 is not analysed (STATUS_TEMP 2, no timestamps).
         Assert.Equal(new[] { "SNP Runs/2011-05/CpG 2011-05-10", "SNP Runs/2011-05/GT 2011-05-11", "SNP Runs/AQ 2011-05-12",
             "SQA Runs/2011-06/SQA 2011-06-01" }, runs);
+    }
+
+    /// <summary>
+    /// A run of the SNP folder (AssayType.None) gets the analysis setups its plate run type names, a
+    /// run of the SQA folder SQA setups; an SNP Multiplex entry (GT run, well 12) is left out.
+    /// </summary>
+    [Theory]
+    [InlineData("CpG 2011-05-10", AssayType.None, "CpG", new[] { 0, 1, 2 }, "CpG_Promoter1", 14, "2011-05-10 09:12")]
+    [InlineData("GT 2011-05-11", AssayType.None, "GT", new[] { 0, 1, 2 }, "GT_SNP1", 8, "2011-05-11 13:30")]
+    [InlineData("AQ 2011-05-12", AssayType.None, "AQ", new[] { 5, 17 }, "AQ_SNP2", 8, "2011-05-12 10:45")]
+    [InlineData("SQA 2011-06-01", AssayType.SQA, "SQA", new[] { 0, 95 }, "SQA_Seq1", 24, "2011-06-01 11:00")]
+    public void ConvertedRunIsSavedAndLoadsBackWithItsWellsAndSetups(string plateId, AssayType folder, string type, int[] wells,
+        string assay, int dispensations, string started)
+    {
+        string path = Path.Combine(Path.GetTempPath(), plateId + ".pyrorun");
+        PSQDataExporter.MultiplexEntries = false;
+        IRunDataExporter converted = new PSQDataExporter().CreateRun(plateId, folder);
+        Assert.True(converted.Save(path));
+        converted.Dispose();
+        RunBO run = (RunBO)PyroSmartBOFactory.Instance().Load(path);
+        File.Delete(path);
+
+        Assert.Equal(type == "GT", PSQDataExporter.MultiplexEntries);
+        Assert.Equal(wells, run.GetActiveWells());
+        foreach (int well in wells)
+        {
+            IWellSetup wellSetup = run.GetWellSetup(well);
+            Assert.Equal(assay, wellSetup.Name);
+            Assert.Equal(type, wellSetup.GetWellAnalysisSetup(0).Type);
+            IWellData data = run.GetWellData(well);
+            Assert.Equal(dispensations, data.GetDispensationOrder().Length);
+            Assert.Equal(data.GetIntensityTimestamps().Length, data.GetInstensities().Length);
+            Assert.False(double.IsNaN(data.GetInstensities()[0]));
+        }
+        Assert.Equal(RunState.Analyzed, run.State);
+        Assert.Equal(DateTime.Parse(started), run.StartDate);
+        Assert.StartsWith("Converted from the run database by Data Converter", run.Note);
+        Assert.Equal(new[] { "RK-0457", "Lab 2 instrument", "96-1123", "10.0.0.21" },
+            new[] { run.ReagentID, run.InstrumentName, run.SerialNumber, run.IPNumber });
+        IInstrumentSetup instrument = run.GetInstrumentSetup();
+        Assert.Equal(new object[] { 28.0m, 20, 9.0f, type != "SQA" },
+            new object[] { instrument.BlockTemperature, instrument.CycleTime, instrument.SubstratePulseTime, instrument.ESFlag });
     }
 }
