@@ -4,7 +4,8 @@
 -- SNP root case book '30' "SNP": run AQ 2011-05-12 (AQ Entry; wells 5, 17) and subfolder 2011-05 with
 --   CpG 2011-05-10 (CpG Entry; wells 0, 1, 2), GT 2011-05-11 (GT Entry; wells 0, 1, 2 and 12, the last an
 --   SNP Multiplex Entry, which the exporter skips) and GT 2011-05-13 (not analysed: STATUS_TEMP 2, no data).
--- SQA root case book '31' "SQA": subfolder 2011-06 with SQA 2011-06-01 (SQA Entry; wells 0, 95).
+-- SQA root case book '31' "SQA": subfolder 2011-06 with SQA 2011-06-01 (SQA Entry; wells 0, 95) and
+--   SQA 2011/06/02 (SQA Entry; well 0), whose name holds a character a file name cannot.
 --
 -- The pyrograms are made here from each well's sequence: dispensation i (from 1) at 5 s + (i - 1) * 20 s,
 -- the plate sampled every 0.5 s until 15 s after its last dispensation; intensity = a slowly rising
@@ -140,6 +141,7 @@ SELECT pg_temp.plate('GT 2011-05-13', '2011-05', 'GT', 'SNP', 2, '2011-05-13 08:
 UPDATE PLATE_RUN SET INTENSITY_TIMESTAMP_ARRAY = NULL WHERE ID = 'GT 2011-05-13';
 SELECT pg_temp.plate('AQ 2011-05-12', 'SNP', 'AQ', 'SNP', 4, '2011-05-12 10:45', 8, 'Pools A and B', '4012345000104', 'PL-0104');
 SELECT pg_temp.plate('SQA 2011-06-01', '2011-06', 'SQA', 'SQA', 4, '2011-06-01 11:00', 24, 'Clones 1 and 2', '4012345000105', 'PL-0105');
+SELECT pg_temp.plate('SQA 2011/06/02', '2011-06', 'SQA', 'SQA', 4, '2011-06-02 09:30', 24, 'Clone 3', '4012345000106', 'PL-0106');
 
 SELECT pg_temp.well('CpG 2011-05-10', 0, 'CpG_Promoter1', 'GTTC/TGATTTAGTTC/TGTA', 0.85, 'P-0012', 'Tumour tissue');
 SELECT pg_temp.well('CpG 2011-05-10', 1, 'CpG_Promoter1', 'GTTC/TGATTTAGTTC/TGTA', 0.40, 'P-0013', NULL);
@@ -152,6 +154,7 @@ SELECT pg_temp.well('AQ 2011-05-12', 5, 'AQ_SNP2', 'TCA/GTTGA', 0.30, 'Pool A', 
 SELECT pg_temp.well('AQ 2011-05-12', 17, 'AQ_SNP2', 'TCA/GTTGA', 0.75, 'Pool B', 'Diluted 1:2');
 SELECT pg_temp.well('SQA 2011-06-01', 0, 'SQA_Seq1', 'GATTCAGGTACCTGAAGC', 1, 'Clone 1', NULL);
 SELECT pg_temp.well('SQA 2011-06-01', 95, 'SQA_Seq1', 'CTGAATTCGGATCCAGT', 1, 'Clone 2', NULL);
+SELECT pg_temp.well('SQA 2011/06/02', 0, 'SQA_Seq1', 'GATTCAGGTACCTGAAGC', 1, 'Clone 3', NULL);
 
 INSERT INTO ANALYSIS_METHOD VALUES (pg_temp.k('method SQA_2.0'), 'SQA_2.0'), (pg_temp.k('method GT_1.0'), 'GT_1.0');
 INSERT INTO ANALYSIS_RESULT VALUES

@@ -40,10 +40,10 @@ public class ExporterTests
         List<string> runs = new List<string>();
         AddRuns(plateRunDA, plateRunDA.GetSNPRootCaseBook(), "SNP Runs", runs);
         AddRuns(plateRunDA, plateRunDA.GetSQARootCaseBook(), "SQA Runs", runs);
-        runs.Sort();
+        runs.Sort(StringComparer.Ordinal);
         // GT 2011-05-13 is not analysed (STATUS_TEMP 2, no timestamps).
         Assert.Equal(new[] { "SNP Runs/2011-05/CpG 2011-05-10", "SNP Runs/2011-05/GT 2011-05-11", "SNP Runs/AQ 2011-05-12",
-            "SQA Runs/2011-06/SQA 2011-06-01" }, runs);
+            "SQA Runs/2011-06/SQA 2011-06-01", "SQA Runs/2011-06/SQA 2011/06/02" }, runs);
     }
 
     /// <summary>

@@ -124,17 +124,18 @@ public class ProgramTests : IDisposable
         return dialog;
     }
 
+    /// <summary>The tree node of a path (node texts joined by the tree's separator), expanded with the nodes above it.</summary>
     private TreeNode Node(string path)
     {
         TreeNodeCollection nodes = Field<TreeView>("treeView1").Nodes;
-        TreeNode node = null;
-        foreach (string text in path.Split('/'))
+        while (true)
         {
-            node = nodes.Cast<TreeNode>().Single(n => n.Text == text);
+            TreeNode node = nodes.Cast<TreeNode>().Single(n => path == n.FullPath || path.StartsWith(n.FullPath + "\\"));
             node.Expand();
+            if (node.FullPath == path)
+                return node;
             nodes = node.Nodes;
         }
-        return node;
     }
 
     private static string[] Texts(TreeNode node)
@@ -155,8 +156,15 @@ public class ProgramTests : IDisposable
         Field<Button>("ButtonResultDirectory").PerformClick();
     }
 
-    private static readonly string[] Runs = { "Runs/SNP Runs/2011-05/CpG 2011-05-10", "Runs/SNP Runs/2011-05/GT 2011-05-11",
-        "Runs/SNP Runs/AQ 2011-05-12", "Runs/SQA Runs/2011-06/SQA 2011-06-01" };
+    /// <summary>The analysed runs of the sample database (stubs/db) in the tree.</summary>
+    private static readonly string[] Runs = { @"Runs\SNP Runs\2011-05\CpG 2011-05-10", @"Runs\SNP Runs\2011-05\GT 2011-05-11",
+        @"Runs\SNP Runs\AQ 2011-05-12", @"Runs\SQA Runs\2011-06\SQA 2011-06-01", @"Runs\SQA Runs\2011-06\SQA 2011/06/02" };
+
+    /// <summary>The run file of a run in the result folder, a character a file name cannot hold made a blank.</summary>
+    private string RunFile(string run)
+    {
+        return Path.Combine(m_Folder, run.Replace('/', ' ').Replace('\\', '/') + ".pyrorun");
+    }
 
     [Fact]
     public void StartRestoresTheLastResultFolder()
@@ -206,10 +214,10 @@ public class ProgramTests : IDisposable
         Run(delegate
         {
             Connect("PASSWORD_PLACEHOLDER");
-            Assert.Equal(new[] { "2011-05", "AQ 2011-05-12" }, Texts(Node("Runs/SNP Runs")));
-            Assert.Equal(new[] { "CpG 2011-05-10", "GT 2011-05-11" }, Texts(Node("Runs/SNP Runs/2011-05")));
-            Assert.Equal(new[] { "2011-06" }, Texts(Node("Runs/SQA Runs")));
-            Assert.Equal(new[] { "SQA 2011-06-01" }, Texts(Node("Runs/SQA Runs/2011-06")));
+            Assert.Equal(new[] { "2011-05", "AQ 2011-05-12" }, Texts(Node(@"Runs\SNP Runs")));
+            Assert.Equal(new[] { "CpG 2011-05-10", "GT 2011-05-11" }, Texts(Node(@"Runs\SNP Runs\2011-05")));
+            Assert.Equal(new[] { "2011-06" }, Texts(Node(@"Runs\SQA Runs")));
+            Assert.Equal(new[] { "SQA 2011-06-01", "SQA 2011/06/02" }, Texts(Node(@"Runs\SQA Runs\2011-06")));
         });
     }
 
@@ -219,10 +227,10 @@ public class ProgramTests : IDisposable
         Run(delegate
         {
             Connect("PASSWORD_PLACEHOLDER");
-            Node("Runs/SNP Runs/2011-05/GT 2011-05-11").Checked = true;
-            Assert.True(Node("Runs/SNP Runs/2011-05").Checked);
-            Assert.True(Node("Runs/SNP Runs").Checked);
-            Assert.False(Node("Runs/SQA Runs").Checked);
+            Node(@"Runs\SNP Runs\2011-05\GT 2011-05-11").Checked = true;
+            Assert.True(Node(@"Runs\SNP Runs\2011-05").Checked);
+            Assert.True(Node(@"Runs\SNP Runs").Checked);
+            Assert.False(Node(@"Runs\SQA Runs").Checked);
 
             Field<Button>("ButtonDeselectAllRuns").PerformClick();
             Assert.False(Runs.Any(run => Node(run).Checked));
@@ -242,21 +250,34 @@ public class ProgramTests : IDisposable
         Assert.Equal(m_Folder, new ApplicationSettings().Path);
     }
 
+    /// <summary>
+    /// Every run a file in its folders, with the setups of its type; the invalid character of
+    /// "SQA 2011/06/02" is asked about and made a blank.
+    /// </summary>
     [Fact]
     public void TickedRunsBecomeRunFilesInTheFolderTreeWithALog()
     {
+        List<string> asked = new List<string>();
         Run(delegate
         {
             Connect("PASSWORD_PLACEHOLDER");
             ChooseResultFolder(m_Folder);
+            m_Answer = delegate (Form box)
+            {
+                asked.Add(box.Controls.OfType<Label>().Single().Text);
+                ButtonOf(box, "Yes").PerformClick();
+                return true;
+            };
             Field<Button>("ButtonSelectAllRuns").PerformClick();
             Field<Button>("ButtonExport").PerformClick();
         });
+        Assert.Equal(new[] { "The filename <SQA 2011/06/02> contains an invalid char. This will be replaced through a blank." }, asked);
         Assert.StartsWith("Conversion is finished.", m_Messages.Single());
-        foreach (string run in Runs)
+        string[] types = { "CpG", "GT", "AQ", "SQA", "SQA" };
+        for (int i = 0; i < Runs.Length; i++)
         {
-            IRun loaded = (IRun)PyroSmartBOFactory.Instance().Load(Path.Combine(m_Folder, run + ".pyrorun"));
-            Assert.NotEmpty(loaded.GetActiveWells());
+            IRun loaded = (IRun)PyroSmartBOFactory.Instance().Load(RunFile(Runs[i]));
+            Assert.Equal(types[i], loaded.GetWellSetup(loaded.GetActiveWells()[0]).GetWellAnalysisSetup(0).Type);
             loaded.Dispose();
         }
         string log = File.ReadAllText(Path.Combine(m_Folder, "DataConverterExport.log"));
@@ -267,7 +288,7 @@ public class ProgramTests : IDisposable
     [Fact]
     public void NoToAllKeepsTheRunFilesThatExist()
     {
-        string file = Path.Combine(m_Folder, Runs[0] + ".pyrorun");
+        string file = RunFile(Runs[0]);
         Directory.CreateDirectory(Path.GetDirectoryName(file));
         File.WriteAllText(file, "kept");
         int asked = 0;
@@ -287,7 +308,7 @@ public class ProgramTests : IDisposable
         });
         Assert.Equal(1, asked);
         Assert.Equal("kept", File.ReadAllText(file));
-        Assert.True(File.Exists(Path.Combine(m_Folder, Runs[1] + ".pyrorun")));
+        Assert.True(File.Exists(RunFile(Runs[1])));
     }
 
     [Fact]
@@ -308,7 +329,7 @@ public class ProgramTests : IDisposable
         {
             Field<ToolStripMenuItem>("aboutToolStripMenuItem").PerformClick();
             AboutBox about = Application.OpenForms.OfType<AboutBox>().Single();
-            Assert.Contains("Version " + Application.ProductVersion, about.Controls.OfType<Label>().Single().Text);
+            Assert.Equal("PririRa Data Converter\r\nVersion 1.0.0.0", about.Controls.OfType<Label>().Single().Text);
 
             Field<ToolStripMenuItem>("userManualToolStripMenuItem").PerformClick();
             Assert.True(m_Messages.Count == 0 || m_Messages.Single() == "There is no pdf reader installed.");
