@@ -233,7 +233,7 @@ public class ProgramTests : IDisposable
             Assert.False(Node(@"Runs\SQA Runs").Checked);
 
             Field<Button>("ButtonDeselectAllRuns").PerformClick();
-            Assert.False(Runs.Any(run => Node(run).Checked));
+            Assert.DoesNotContain(Runs, run => Node(run).Checked);
             Field<Button>("ButtonSelectAllRuns").PerformClick();
             Assert.True(Runs.All(run => Node(run).Checked));
         });
