@@ -8,7 +8,8 @@
  *  - height: the highest value within IntegrationInterval measurements of the dispensation;
  *  - modified height: the height above the trace just before the dispensation (at least 0);
  *  - the peak spans the measurements around the top that stay above EndFactor * height;
- *    its width is the time it spans, its area the trapezoid integral over that time;
+ *    its width is the number of measurements it spans (the unit of IntegrationInterval and of the
+ *    peak width limits), its area the trapezoid integral over its time;
  *  - signal to noise: height / noise; a peak is real when that reaches NoiseLimit.
  * Outputs "InclES" have one value per dispensation, the others leave out the reagents E and S.
  * The reagent peak height is the height of the S dispensation (NaN without one); the real peak
@@ -93,7 +94,7 @@ mxArray *mlfPeakCharacterisation(mxArray **signalInclES, mxArray **signal, mxArr
             long left = p, right = p;
             while (left > a && f[left - 1] > end * height) left--;
             while (right < b - 1 && f[right + 1] > end * height) right++;
-            width = t[right] - t[left];
+            width = right - left;
             for (long k = left; k < right; k++)
                 area += (f[k] + f[k + 1]) / 2 * (t[k + 1] - t[k]);
         }

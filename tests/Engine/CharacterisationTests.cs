@@ -57,16 +57,16 @@ public class CharacterisationTests
             if (Heights[i + 2] > 0)
             {
                 // Above a tenth of its height a peak lasts from 3 to 17 measurements after the
-                // dispensation (1400 ms, give or take the noise); its area is about 0.87 of
+                // dispensation (14 measurements, give or take the noise); its area is about 0.87 of
                 // height * 7 measurements.
-                Assert.InRange(result.PeakWidths[i], 1300, 1500);
+                Assert.InRange(result.PeakWidths[i], 13, 15);
                 Assert.InRange(result.PeakAreas[i] / (Heights[i + 2] * 7 * Step), 0.8, 0.95);
                 Assert.True(result.SignalToNoise[i] > 100);
             }
         }
         // The reagent peak is the substrate (S) peak, its area an area and not its height.
         Assert.InRange(result.ReagentPeakHeight, 2.9, 3.1);
-        Assert.InRange(result.ReagentPeakWidth, 1300, 1500);
+        Assert.InRange(result.ReagentPeakWidth, 13, 15);
         Assert.InRange(result.ReagentPeakArea / (3 * 7 * Step), 0.8, 0.95);
         Assert.Equal(result.PeakCharacterisationAnalysisResult.PeakAreasInclES[1], result.ReagentPeakArea);
         Assert.InRange(result.ESNoise, 0.01, 0.06);

@@ -53,8 +53,6 @@ public class GenotypingTests
     static GTAnalysisMethodResult Run(GTAnalysisInData inData)
     {
         GTAnalysisParameters parameters = new GTAnalysisParameters(new GTDefaultParametersQ24());
-        // The made peaks last about 1400 ms, wider than the default MeanPeakWidthCheckLimit.
-        parameters.IgnoreWidePeaks = true;
         GTAnalysisMethodResult result = new GTAnalysisMethodResult();
         Assert.Same(result, new GTAnalysisMethod().Run(inData, parameters, result));
         return result;
