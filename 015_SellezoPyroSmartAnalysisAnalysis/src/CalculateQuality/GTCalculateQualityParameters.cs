@@ -29,7 +29,7 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.GTAnalysis.CalculateQuality
             ValuePair<double, double> returnValue = new ValuePair<double,double>(this.QDiffLimits.Value1, this.QDiffLimits.Value2);
             if (this.GenotypeQualityStringencyFactors != null && this.GenotypeQualityStringencyFactors.Count == 3)
             {
-                // Factors are indexed 0 = BwaLenient, 1 = Normal, 2 = Strict. Unknown levels fall
+                // Factors are indexed 0 = Low, 1 = Normal, 2 = High. Unknown levels fall
                 // back to Normal.
                 switch (this.GenotypeQualityStringencyLevel)
                 {
