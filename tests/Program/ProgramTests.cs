@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -34,8 +35,11 @@ public class ProgramTests : IDisposable
     public ProgramTests()
     {
         Directory.CreateDirectory(m_Folder);
+        // Each test starts from the settings' defaults, whatever an earlier run saved (Mono's Reset keeps it).
         ApplicationSettings settings = new ApplicationSettings();
-        settings.Reset();
+        foreach (SettingsProperty property in settings.Properties)
+            settings[property.Name] = property.DefaultValue;
+        settings.Save();
     }
 
     public void Dispose()
