@@ -11,9 +11,11 @@
  *  - the signal of one base at the start: the median of the real peaks among the first
  *    NrOfDispsFirstInterval dispensations, or, when dispensations are known (>= 0), the median of
  *    signal / L(known) over those with bases; without any, nothing is called (all 0);
- *  - drop-off: the signal of one base at each dispensation is the median of signal / L(m) over the
- *    GroupingWindowSize called peaks nearest to it (classification and drop-off are repeated three
- *    times); NormAmp is that signal at the first dispensation;
+ *  - drop-off: the signal of one base along the read is a line fitted to signal / L(m) of the
+ *    called peaks against their dispensation index (Theil-Sen: the median of the slopes between
+ *    every two peaks, then the median offset), and each value is classified by that line at its
+ *    own dispensation (classification and fit are repeated three times); NormAmp is the line at
+ *    the first dispensation;
  *  - normalised values: signal / NormAmp; compensated values: signal / the signal of one base
  *    there, then shift compensated: with MinusShiftCompLevel > 0 a value at the next dispensation
  *    of the same nucleotide after a homopolymer of at least that many bases (a lagging strand) is
@@ -25,7 +27,7 @@
  *    the RMS deviation of the peaks; QKnownBases the known dispensations classified as known;
  *  - drop-off functions, 2 x dispensations: row 1 the measured signal of one base at each peak
  *    relative to NormAmp (0 without bases), row 2 the fitted drop-off (the same, everywhere).
- * OnePeakLimit, WindowStep, HighPeakFactor and the reagent peak height are not used.
+ * OnePeakLimit, WindowStep, HighPeakFactor, GroupingWindowSize and the reagent peak height are not used.
  * Returns a status scalar: 0 when done, 1 when the inputs do not fit together.
  */
 #include <math.h>
@@ -122,16 +124,15 @@ mxArray *mlfSQAApplicationAnalysis(mxArray **classified, mxArray **compensatedDa
     nl = mxGetNumberOfElements(levels);
     maxMult = (long)mxGetScalar(maxPeakMult);
     long plusLevel = (long)mxGetScalar(plusShiftCompLevel), minusLevel = (long)mxGetScalar(minusShiftCompLevel);
-    long window = (long)mxGetScalar(windowSize), first = (long)mxGetScalar(nrOfDispsFirstInterval);
+    long first = (long)mxGetScalar(nrOfDispsFirstInterval);
     double shift = mxGetScalar(shiftPercentage), minusRlu = mxGetScalar(minusShiftRluLimit);
-    if (window < 1)
-        window = 1;
 
     size_t size = n > 0 ? n : 1;
     double *amp = calloc(size, sizeof(double)), *c = calloc(size, sizeof(double));
     double *norm = calloc(size, sizeof(double)), *dev = calloc(size, sizeof(double));
     double *cls = calloc(size, sizeof(double)), *values = calloc(size, sizeof(double));
-    long *m = calloc(size, sizeof(long)), *peaks = calloc(size, sizeof(long));
+    double *px = calloc(size, sizeof(double)), *py = calloc(size, sizeof(double));
+    long *m = calloc(size, sizeof(long));
 
     /* The signal of one base at the start. */
     size_t count = 0;
@@ -150,31 +151,32 @@ mxArray *mlfSQAApplicationAnalysis(mxArray **classified, mxArray **compensatedDa
     for (size_t i = 0; i < n; i++)
         amp[i] = start;
 
-    /* Classification and drop-off. */
+    /* Classification and drop-off: the line y0 + slope * i through y = signal / L(m) of the called
+       peaks at their dispensations i (Theil-Sen: the median of the slopes between every two peaks,
+       then the median of y - slope * i), which a few peaks called too low or too high do not tilt. */
     for (int pass = 0; start > 0 && pass < 3; pass++) {
         size_t np = 0;
         for (size_t i = 0; i < n; i++) {
             m[i] = classify(a[i] / amp[i]);
-            if (m[i] > 0)
-                peaks[np++] = (long)i;
+            if (m[i] > 0) {
+                px[np] = (double)i;
+                py[np++] = a[i] / level(m[i]);
+            }
         }
         if (np == 0)
             break;
-        size_t lo = 0;
+        double *slopes = malloc((np * (np - 1) / 2 + 1) * sizeof(double));
+        count = 0;
+        for (size_t j = 0; j < np; j++)
+            for (size_t k = j + 1; k < np; k++)
+                slopes[count++] = (py[k] - py[j]) / (px[k] - px[j]);
+        double slope = median(slopes, count);
+        free(slopes);
+        for (size_t j = 0; j < np; j++)
+            values[j] = py[j] - slope * px[j];
+        double y0 = median(values, np);
         for (size_t i = 0; i < n; i++) {
-            while (lo < np && peaks[lo] < (long)i)
-                lo++;
-            long l = (long)lo - 1, r = (long)lo;
-            count = 0;
-            while ((long)count < window && (l >= 0 || r < (long)np)) {
-                long j;
-                if (l < 0 || (r < (long)np && peaks[r] - (long)i <= (long)i - peaks[l]))
-                    j = peaks[r++];
-                else
-                    j = peaks[l--];
-                values[count++] = a[j] / level(m[j]);
-            }
-            double fitted = median(values, count);
+            double fitted = y0 + slope * i;
             amp[i] = fitted > 0 ? fitted : amp[i];
         }
     }
@@ -231,7 +233,7 @@ mxArray *mlfSQAApplicationAnalysis(mxArray **classified, mxArray **compensatedDa
     *qKnownBases = mxCreateDoubleScalar((double)agree);
     *classificationDeviations = column(dev, n);
 
-    free(amp); free(c); free(norm); free(dev); free(cls); free(values); free(m); free(peaks);
+    free(amp); free(c); free(norm); free(dev); free(cls); free(values); free(m); free(px); free(py);
     free(nuc);
     return mxCreateDoubleScalar(0);
 }

@@ -210,8 +210,10 @@ public class AnalysisPluginTests : IDisposable
         IRun run = m_Factory.CreateRun(PlateFormats.Format_24Wells);
         run.SetWellSetup(Assay("sqa", order, SQA_1_0.Analysis.NewSetup(order)), 5);
         run.SetWellSetup(Assay("cpg", cpgOrder, cpgSetup), 6);
-        RunPyrograms(run, new[] { 5, 6 }, new[] { order, cpgOrder },
-            new[] { Incorporations(sequence, order).Select(Peak).ToArray(), Methylated(cpgSequence, cpgOrder, 0.2, 0.8) });
+        // The SQA well's peaks as the sample database makes them (stubs/db): as high as their bases, an A
+        // peak no higher than the others, fading 1 % per dispensation along the read.
+        double[] sqaPeaks = Incorporations(sequence, order).Select((bases, d) => bases * Math.Pow(0.99, d) * (order[d] == 'A' ? 0.9 : 1)).ToArray();
+        RunPyrograms(run, new[] { 5, 6 }, new[] { order, cpgOrder }, new[] { sqaPeaks, Methylated(cpgSequence, cpgOrder, 0.2, 0.8) });
 
         Assert.True(SQA_1_0.Analysis.AnalyzeWellWithDefaultSetup(run, 5));
         Assert.True(CpG_1_0.Analysis.AnalyzeWellWithDefaultSetup(run, 6));
