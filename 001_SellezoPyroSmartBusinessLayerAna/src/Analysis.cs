@@ -496,7 +496,9 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.SQA.SQA_1_0
 
         private static ISQAWellAnalysisResult TransferAnalysisResult(ISQAAnalysisMethodResult result, ISQAWellAnalysisSetup wellAS, String realDispOrder)
         {
-            SQAWellAnalysisResult wellAnalysisResult = new SQAWellAnalysisResult(wellAS);
+            ISQAWellAnalysisSetup resultSetup = GetWellAnalysisSetup(wellAS);
+            resultSetup.SetDispOrder(realDispOrder);
+            SQAWellAnalysisResult wellAnalysisResult = new SQAWellAnalysisResult(resultSetup);
             wellAnalysisResult.MethodMajorVersion = result.AnalysisMethodVersion.Major;
             wellAnalysisResult.MethodMinorVersion = result.AnalysisMethodVersion.Minor;
             wellAnalysisResult.MethodBuildVersion = result.AnalysisMethodVersion.Build;
