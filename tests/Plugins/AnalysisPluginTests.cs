@@ -169,6 +169,10 @@ public class AnalysisPluginTests : IDisposable
         GT_1_0.IGTWellAnalysisSetup read = GT_1_0.Analysis.GetWellAnalysisSetup(loaded, 7);
         Assert.True(read.Equal(setup, true));
         Assert.Equal("TTCAGC/TATGCAG", read.GetS2A());
+        // Without the orders, a setup over the shorter order still differs.
+        GT_1_0.IGTWellAnalysisSetup shorter = GT_1_0.Analysis.NewSetup("TTCAGC/TATGCAG");
+        shorter.SetDispOrder(order);
+        Assert.False(read.Equal(shorter, false));
         loaded.Dispose();
     }
 

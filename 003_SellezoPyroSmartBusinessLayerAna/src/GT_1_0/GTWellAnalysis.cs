@@ -606,11 +606,11 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.GT.GT_1_0
                     }
                 }
 
-                // Indexes the other setup's vector using this setup's length. The other vector
-                // must be at least as long, or an index exception results.
+                // Indexes the other setup's vector using this setup's length. A shorter other
+                // vector counts as a difference.
                 for (int i = 0; i < NonSpecificSignalSubtraction.Length; i++)
                 {
-                    if (NonSpecificSignalSubtraction[i] != gtSetup.NonSpecificSignalSubtraction[i])
+                    if (i >= gtSetup.NonSpecificSignalSubtraction.Length || NonSpecificSignalSubtraction[i] != gtSetup.NonSpecificSignalSubtraction[i])
                     {
                         retVal = false;
                         break;
@@ -622,7 +622,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.GT.GT_1_0
                 // fresh on each iteration.
                 foreach (bool b in ReferencePeaks)
                 {
-                    if (b != gtSetup.ReferencePeaks[cnt++])
+                    if (cnt >= gtSetup.ReferencePeaks.Length || b != gtSetup.ReferencePeaks[cnt++])
                     {
                         retVal = false;
                         break;
