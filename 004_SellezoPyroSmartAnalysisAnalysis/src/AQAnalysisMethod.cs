@@ -246,10 +246,11 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisMethods.AQAnalysis
 								                                 aqParameters.AQCalculateQualityParameters);
 					}
 
-					// This guard checks only the peak result, yet CreateTheoreticalHistogramResult
-					// is also read inside it. The statistics result is not stored; the call is
+					// This guard checks both the peak result and CreateTheoreticalHistogramResult,
+					// which are read inside it. The statistics result is not stored; the call is
 					// made only for what it does.
-					if (aqParameters.PeakStatistics && aqAnalysisMethodResult.PeakCharacterisationAnalysisResult != null)
+					if (aqParameters.PeakStatistics && aqAnalysisMethodResult.PeakCharacterisationAnalysisResult != null &&
+						aqAnalysisMethodResult.CreateTheoreticalHistogramResult != null)
 					{
 						VarPosPeakStatisticsInData varPosPeakStatisticsInData =
 							new VarPosPeakStatisticsInData(
