@@ -1357,7 +1357,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.CpG.CpG_1_0
                                         // Limits each entry to one analysis setup taken from its
                                         // first Sequence element.
                                         sequenceCounter = 0;
-                                        while (reader.Read())
+                                        while (reader.Read() && reader.Depth > 1)
                                         {
                                             ICpGWellAnalysisSetup newEntryAnalysisSetup;
                                             string polyName;
