@@ -48,7 +48,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis
             // analyse.
             PyrogramCharacterisationInData inData = new PyrogramCharacterisationInData(data.GetInstensities(), data.GetIntensityTimestamps(), data.GetDispensationMoments(), data.GetDispensationOrder(), string.Empty);
             PyrogramCharacterisationParameters parameters = new PyrogramCharacterisationParameters();
-            // Any exception thrown by the method is swallowed. The call still returns true, and
+            // Any exception thrown by the method makes the call return false, and
             // the run keeps whatever characteristics it had before.
             try
             {
@@ -73,7 +73,9 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis
                 }
             }
             catch 
-            { }
+            {
+                return false;
+            }
             return true;
         }
 
