@@ -48,10 +48,11 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
             int index = SetupName.IndexOf(".run");
 
             // A first line with no ".run" after the path is rejected; the run has already been
-            // started at this point and is left without Finish.
+            // started at this point and is finished before returning.
             if (index == -1)
             {
                 re.Close();
+                setup.Finish(0);
                 MessageBox.Show("File is not a valid pyret run file.");
                 return;
             }
@@ -65,6 +66,7 @@ namespace Sellezo.PyroSmart.BusinessLayer.BusinessObjects
                 if (MessageBox.Show("The Setup names of the Seup and run data don't match. Do you want to continue anyway?", ApplicationInfo.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk) == DialogResult.Cancel)
                 {
                     re.Close();
+                    setup.Finish(0);
                     return;
                 }
             }
