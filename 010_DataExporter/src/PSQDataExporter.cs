@@ -820,8 +820,13 @@ namespace DataExporter
 
 		private static void AddDispensationOrders(IRunDataExporter run, ArrayList wells)
 		{
+			Hashtable addedWells = new Hashtable();
 			foreach( Well well in wells )
 			{
+				// Only the first row seen for a well id adds dispensations, as in AddWellSetups.
+				if (addedWells[well.Id] != null)
+					continue;
+				addedWells[well.Id] = well;
 				int step = 0;
 				if( well.DispMoments != null ) 
 				{

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.OracleClient;
 using System.IO;
 using DataExporter;
 using Sellezo.PyroSmart.BusinessLayer.BusinessObjects;
@@ -86,5 +87,42 @@ public class ExporterTests
         IInstrumentSetup instrument = run.GetInstrumentSetup();
         Assert.Equal(new object[] { 28.0m, 20, 9.0f, type != "SQA" },
             new object[] { instrument.BlockTemperature, instrument.CycleTime, instrument.SubstratePulseTime, instrument.ESFlag });
+    }
+
+    private static void Execute(string sql, byte[] area)
+    {
+        OracleCommand command = new OracleCommand(sql, PSQDataExporter.DBConnection);
+        command.Parameters.AddWithValue("area", area);
+        if (sql.Contains(":entry"))
+            command.Parameters.AddWithValue("entry", "AQ_SNP2");
+        command.ExecuteReader().Close();
+    }
+
+    /// <summary>An assay with two areas of interest gives the run-data query two rows per well.</summary>
+    [Fact]
+    public void WellsOfAnAssayWithTwoAreasOfInterestGetTheirDispensationsOnce()
+    {
+        byte[] area = Guid.NewGuid().ToByteArray();
+        Execute("INSERT INTO AREA_OF_INTEREST SELECT :area, AI.PYRO_ITEM_ID, AI.LOW_INDEX, AI.HIGH_INDEX " +
+            "FROM AREA_OF_INTEREST AI, ENTRY_S2A S2A, ENTRY E WHERE E.ID = :entry AND S2A.ENTRY_ID = E.ENTRY_ID " +
+            "AND AI.AREA_OF_INTEREST_ID = S2A.AREA_OF_INTEREST_ID", area);
+        Execute("INSERT INTO ENTRY_S2A SELECT E.ENTRY_ID, :area FROM ENTRY E WHERE E.ID = :entry", area);
+        try
+        {
+            string path = Path.Combine(Path.GetTempPath(), "AQ two areas.pyrorun");
+            IRunDataExporter converted = new PSQDataExporter().CreateRun("AQ 2011-05-12", AssayType.None);
+            Assert.True(converted.Save(path));
+            converted.Dispose();
+            RunBO run = (RunBO)PyroSmartBOFactory.Instance().Load(path);
+            File.Delete(path);
+            Assert.Equal(new[] { 5, 17 }, run.GetActiveWells());
+            foreach (int well in run.GetActiveWells())
+                Assert.Equal("CTCAGTGA", new string(run.GetDispensationOrder(well)));
+        }
+        finally
+        {
+            Execute("DELETE FROM ENTRY_S2A WHERE AREA_OF_INTEREST_ID = :area", area);
+            Execute("DELETE FROM AREA_OF_INTEREST WHERE AREA_OF_INTEREST_ID = :area", area);
+        }
     }
 }
