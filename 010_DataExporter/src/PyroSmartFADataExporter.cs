@@ -95,7 +95,7 @@ namespace DataExporter
             xmlSer.Serialize(ms, this.PyroSmartDO);
 
             long freeSpace = 0;
-            string drive = Path.GetPathRoot(path);
+            string drive = Path.GetPathRoot(Path.GetFullPath(path));
             // For example, "C:\" becomes "C:" before the drive name is passed on.
             drive = drive.Remove(drive.Length - 1);//remove the trailing backslash
 
