@@ -105,7 +105,7 @@ namespace DataExporter
             }
             set
             {
-                RunDataServices.ToInstrumentType(value);
+                FA.PyroSmartDO.Run.RunData.Instrument.InstrumentType = RunDataServices.ToInstrumentType(value);
             }
         }
 
