@@ -83,16 +83,22 @@ namespace Sellezo.PyroSmart.DataLayer.Services
         // The switch has no default branch. SystemType.None, or any other value, leaves the setup
         // unchanged and raises no error. Each call replaces the chosen parameter set with a fresh
         // instance holding that class's default values. Any values set earlier for that type are
-        // lost. The other two sets are left as they are, so calling this again with a different
-        // type does not clear the previous one.
+        // lost. The other two sets are cleared, so calling this again with a different type
+        // replaces the previous one.
         case SystemType.PririRaMD:
           instrumentSetup.PririRaMDInstrumentParameters = new CPririRaMDInstrumentParameters();
+          instrumentSetup.PririRaIDInstrumentParameters = null;
+          instrumentSetup.PyretInstrumentParameters = null;
           break;
         case SystemType.PririRaID:
           instrumentSetup.PririRaIDInstrumentParameters = new CPririRaIDInstrumentParameters();
+          instrumentSetup.PririRaMDInstrumentParameters = null;
+          instrumentSetup.PyretInstrumentParameters = null;
           break;
         case SystemType.Pyret:
           instrumentSetup.PyretInstrumentParameters = new CPyretInstrumentParameters();
+          instrumentSetup.PririRaIDInstrumentParameters = null;
+          instrumentSetup.PririRaMDInstrumentParameters = null;
           break;
       }
     }
