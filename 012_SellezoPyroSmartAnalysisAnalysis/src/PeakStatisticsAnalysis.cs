@@ -43,7 +43,7 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.PeakStatistics
 						//
 						// Leftwards
 						//
-						for (int left = i - 1; left > 0 && left >= (i - 3); left--) 
+						for (int left = i - 1; left >= 0 && left >= (i - 3); left--) 
 						{
 							if (peaksClassications[left] == 1) 
 							{
