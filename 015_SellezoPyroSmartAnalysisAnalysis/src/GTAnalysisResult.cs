@@ -45,7 +45,7 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.GTAnalysis
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return GenotypeResult == null ? 0 : GenotypeResult.GetHashCode();
         }
 
         /// <summary>
