@@ -38,6 +38,10 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps
                             Monitor.Exit(_syncObject);
                         }
                     }
+                    else
+                    {
+                        Monitor.Exit(_syncObject);
+                    }
                 }
                 return _value;
             }
