@@ -40,6 +40,10 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.CpGAnalysis
                             Monitor.Exit(_syncObject);
                         }
                     }
+                    else
+                    {
+                        Monitor.Exit(_syncObject);
+                    }
                 }
 
                 return _value;

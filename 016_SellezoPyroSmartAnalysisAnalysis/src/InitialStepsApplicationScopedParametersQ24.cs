@@ -35,6 +35,9 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps {
                             global::System.Threading.Monitor.Exit(_syncObject);
                         }
                     }
+                    else {
+                        global::System.Threading.Monitor.Exit(_syncObject);
+                    }
                 }
                 return _value;
             }

@@ -27,8 +27,8 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.CpG.CpG_1_0
                 if (_value == null)
                 {
                     System.Threading.Monitor.Enter(_syncObject);
-                    // A second thread that waited on the lock and found _value already set returns
-                    // here without calling Monitor.Exit, so it keeps holding _syncObject.
+                    // A second thread that waited on the lock and found _value already set releases
+                    // it in the else branch and returns that instance.
                     if (_value == null)
                     {
                         try
@@ -39,6 +39,10 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis.CpG.CpG_1_0
                         {
                             System.Threading.Monitor.Exit(_syncObject);
                         }
+                    }
+                    else
+                    {
+                        System.Threading.Monitor.Exit(_syncObject);
                     }
                 }
                 return _value;
