@@ -166,7 +166,8 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisMethods.GTAnalysis
 							gtParameters.GTCalculateQualityParameters);
 					}
 
-					if (gtParameters.PeakStatistics && gtAnalysisMethodResult.PeakCharacterisationAnalysisResult != null)
+					if (gtParameters.PeakStatistics && gtAnalysisMethodResult.PeakCharacterisationAnalysisResult != null &&
+						gtAnalysisMethodResult.CreateTheoreticalHistogramResult != null)
 					{
 						VarPosPeakStatisticsAnalysis.Calculate(
 							new VarPosPeakStatisticsInData(
