@@ -1,4 +1,4 @@
--- Stands in for the Oracle run database: a small sample of plate runs for the exporter (010) to read.
+-- Stands in for the Oracle run database: a small sample of plate runs for the exporter to read.
 -- Loaded by setup.sh after schema.sql. Keys are RAW(16) values made from readable names (md5).
 --
 -- SNP root case book '30' "SNP": run AQ 2011-05-12 (AQ Entry; wells 5, 17) and subfolder 2011-05 with

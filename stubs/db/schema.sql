@@ -1,4 +1,4 @@
--- Stands in for the Oracle run database that the exporter (010) reads through System.Data.OracleClient:
+-- Stands in for the Oracle run database that the exporter reads through System.Data.OracleClient:
 -- the tables and columns its queries read, in PostgreSQL. RAW(16) keys are bytea, binary arrays
 -- (little-endian int32 timestamps and dispensation moments, float32 intensities) are bytea.
 -- Loaded by setup.sh.

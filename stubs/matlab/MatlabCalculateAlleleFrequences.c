@@ -1,7 +1,7 @@
 /*
  * Stands in for MatlabCalculateAlleleFrequences.dll, the compiled MATLAB allele frequency
  * calculation (MATLAB Compiler Runtime), which cannot be had here. Built into
- * libMatlabCalculateAlleleFrequences.so, which Mono loads for the DllImport of 005's
+ * libMatlabCalculateAlleleFrequences.so, which Mono loads for the DllImport of the AQ steps'
  * FrequencyCalculation NativeMethods.
  *
  * The theoretical alternatives are a matrix with one row per allele and one column per

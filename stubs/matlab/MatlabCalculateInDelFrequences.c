@@ -1,7 +1,7 @@
 /*
  * Stands in for MatlabCalculateInDelFrequences.dll, the compiled MATLAB calculation of the allele
  * frequencies of an InDel (MATLAB Compiler Runtime), which cannot be had here. Built into
- * libMatlabCalculateInDelFrequences.so, which Mono loads for the DllImport of 005's
+ * libMatlabCalculateInDelFrequences.so, which Mono loads for the DllImport of the AQ steps'
  * FrequencyCalculation NativeMethods.
  *
  * The theoretical alternatives are a matrix with one row per allele and one column per

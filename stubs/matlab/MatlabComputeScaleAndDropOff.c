@@ -1,7 +1,7 @@
 /*
  * Stands in for MatlabComputeScaleAndDropOff.dll, the compiled MATLAB fit of template scale and
  * signal drop-off (MATLAB Compiler Runtime), which cannot be had here. Built into
- * libMatlabComputeScaleAndDropOff.so, which Mono loads for the DllImport of 021's NativeMethods.
+ * libMatlabComputeScaleAndDropOff.so, which Mono loads for the DllImport of ComputeScaleAndDropOff's NativeMethods.
  *
  * The points of the fit are the scale peaks (expected height t, measured height y, at the
  * dispensation of the k-th 1 in usedAsScalePeaks) and the constant-sum regions (expected and

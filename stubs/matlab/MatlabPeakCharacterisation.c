@@ -1,7 +1,7 @@
 /*
  * Stands in for MatlabPeakCharacterisation.dll, the compiled MATLAB peak characterisation
  * (MATLAB Compiler Runtime), which cannot be had here. Built into
- * libMatlabPeakCharacterisation.so, which Mono loads for the DllImport of 016's NativeMethods.
+ * libMatlabPeakCharacterisation.so, which Mono loads for the DllImport of PeakCharacterisation's NativeMethods.
  *
  * For each dispensation, over its interval of the baseline-free trace (from its measurement
  * index to the next dispensation's, the last one to the end of the trace):

@@ -1,7 +1,7 @@
 /*
  * Stands in for MatlabSQAApplicationAnalysis.dll, the compiled MATLAB SQA base calling (MATLAB
  * Compiler Runtime), which cannot be had here. Built into libMatlabSQAApplicationAnalysis.so,
- * which Mono loads for the DllImport of 020's SQACompensateAndClassifyAnalysis.
+ * which Mono loads for the DllImport of SQACompensateAndClassifyAnalysis.
  *
  * It calls the bases of each nucleotide dispensation (the reagents E and S of the dispensation
  * order are skipped) from the adjusted signal values (A peaks reduced):

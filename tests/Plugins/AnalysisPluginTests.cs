@@ -21,7 +21,7 @@ public class AnalysisPluginTests : IDisposable
 
     public void Dispose() { Directory.Delete(m_Folder, true); }
 
-    /// <summary>A well setup holding one analysis setup, as the exporter makes it (010 AddSingleWellSetup).</summary>
+    /// <summary>A well setup holding one analysis setup, as the exporter makes it (PSQDataExporter.AddSingleWellSetup).</summary>
     internal static IWellSetup Assay(string name, string dispensationOrder, IWellAnalysisSetup setup)
     {
         WellSetupBO assay = (WellSetupBO)PyroSmartBOFactory.Instance().CreateWellSetup();
