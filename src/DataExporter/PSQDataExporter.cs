@@ -789,7 +789,7 @@ namespace DataExporter
 				// sample aligned with its timestamp.
 				for(int i = 0; i < timestamps; i = i + 4)
 				{
-					timestamp = (int) BitConverter.ToInt32(aWell.Timestamps, i);
+					timestamp = BitConverter.ToInt32(aWell.Timestamps, i);
 					timestampData = new ArrayList();
 					// Always emits 96 values, one per well position 0 to 95. Positions with no
 					// well row get NaN, so the list index stays equal to the well number.
@@ -798,7 +798,7 @@ namespace DataExporter
 						// The Hashtable keys are the boxed Well.Id ints from AddWellSetups, and
 						// the int j here matches them by value.
 						if(wellAnalisData[j]!=null)
-							intensity = (float) BitConverter.ToSingle(((Well)wellAnalisData[j]).Intensities, i);
+							intensity = BitConverter.ToSingle(((Well)wellAnalisData[j]).Intensities, i);
 						else
 							intensity = float.NaN;
                 

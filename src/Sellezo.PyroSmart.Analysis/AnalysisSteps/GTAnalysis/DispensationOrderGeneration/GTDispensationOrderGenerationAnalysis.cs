@@ -133,8 +133,7 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.GTAnalysis.DispensationOrderG
         /// </summary>
         protected override char ApplyOrderRule(Sequence sequenceToAnalyze, SequencePosition nextDispensationPosition, char initialSuggestion)
         {
-            char suggestion = initialSuggestion;
-            return suggestion;
+            return initialSuggestion;
         }
 
         /// <summary>
