@@ -150,6 +150,8 @@ public class AnalysisPluginTests : IDisposable
         Assert.Equal(new[] { "C", "T" }, setup.GetPolymorphismAlleles(0));
         Assert.Equal("Pos 1", setup.GetPolymorphismName(0));
         Assert.Equal(3, setup.GetNrRegions());
+        // The C/T step begins at the order's fifth dispensation.
+        Assert.Equal(new[] { 4 }, GT_1_0.Analysis.PolymorphismsWithinDispensationOrder("TTCAGC/TATGCAG", order));
         Assert.Equal(order.Length, setup.NormalizationPeaks.Length);
         Assert.Contains(true, setup.NormalizationPeaks);
         Assert.Equal(StringencyLevel.Standard, setup.StringencyLevel);

@@ -518,17 +518,16 @@ namespace Sellezo.PyroSmart.BusinessLayer.Analysis
                 TheoreticalHistogram theoreticalHistogram = new TheoreticalHistogram(sequence, dispensationOrder);
 
                 List<int> listToUpdate = new List<int>();
-                // pos advances only when a polymorphism is found, so for n polymorphisms the list
-                // holds 0 to n-1.
-                int pos = 0;
+                // A region that holds a polymorphism adds the position of its first dispensation
+                // in the whole order, once.
                 foreach (SequenceRegion region in theoreticalHistogram.Regions)
                 {
                     foreach (SubSequence subSequence in region.Sequence.SubSequences)
                     {
                         if (subSequence is Polymorphism)
                         {
-                            listToUpdate.Add(pos);
-                            ++pos;
+                            listToUpdate.Add(region.GetDispensationStartPosition());
+                            break;
                         }
                     }
                 }
