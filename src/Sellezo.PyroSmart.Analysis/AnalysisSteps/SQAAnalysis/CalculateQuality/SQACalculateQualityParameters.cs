@@ -20,7 +20,7 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.SQAAnalysis.CalculateQuality
          :
          base(defaultValues)
       {
-         StrictHomopolymerScoring = defaultValues.HomopolymerWarningOn;
+         HomopolymerWarningOn = defaultValues.HomopolymerWarningOn;
          WidePeaksWarningOn = defaultValues.WidePeaksWarningOn;
          SpuriousPeaksWarningOn = defaultValues.SpuriousPeaksWarningOn;
          DispErrorWarningOn = defaultValues.DispErrorWarningOn;
@@ -49,6 +49,11 @@ namespace Sellezo.PyroSmart.Analysis.AnalysisSteps.SQAAnalysis.CalculateQuality
          MeanPeakWidthLimits = defaultValues.MeanPeakWidthLimits;
          MissingPeaksInCycleDetectionLimit = defaultValues.MissingPeaksInCycleDetectionLimit;
       }
+
+      /// <summary>
+      /// The homopolymer warning flag in SQA.
+      /// </summary>
+      public bool HomopolymerWarningOn { get; set; }
 
       /// <summary>
       /// The wide peaks warning flag in SQA.
