@@ -97,10 +97,13 @@ namespace EvdaNo
             {
                 NodeTypeInfo nodeInfo = (NodeTypeInfo)node.Tag;
 
-                if (nodeInfo.Type == NodeTypeInfo.NodeType.Folder)
+                // A ticked folder that is loaded already keeps its listing, and with it the ticks
+                // below it.
+                if (nodeInfo.Type == NodeTypeInfo.NodeType.Folder && (!node.Checked || node.FirstNode == null
+                    || ((NodeTypeInfo)node.FirstNode.Tag).Type == NodeTypeInfo.NodeType.Dummy))
                 {
-                    // The dummy child, or any earlier listing, is discarded so that children are
-                    // reloaded from the database on every expand.
+                    // The dummy child, or the listing of an unticked folder, is discarded so that
+                    // children are reloaded from the database.
                     node.Nodes.Clear();
                     node.ImageIndex = 1;
                     node.SelectedImageIndex = 1;
@@ -239,6 +242,7 @@ namespace EvdaNo
             countRunsForProgressBar = 0;
             currentProgress = 0;
             selectedNodesList.Clear();
+            flagShowMessageBox = false;
             // This static flag is set by the exporter during conversion and cleared only after it
             // has been reported.
             PSQDataExporter.MultiplexEntries = false;
@@ -497,8 +501,11 @@ namespace EvdaNo
         ButtonSelectAllRuns.Enabled = true;
         Colors.SetButtonColor(ButtonDeselectAllRuns);
         Colors.SetButtonColor(ButtonSelectAllRuns);
-        // A new root is added each time a connection is reported, without clearing the old tree.
-        InitializeTreeView();
+        // The tree is built once per connection; a later report keeps it, with its ticks.
+        if (treeView1.Nodes.Count == 0)
+        {
+          InitializeTreeView();
+        }
       }
       else
       {
@@ -694,11 +701,12 @@ namespace EvdaNo
                       {
                           countRunsForProgressBar += 1;
                           // A run whose existing file could not be deleted still counts toward
-                          // progress. The break then abandons the remaining siblings in this
-                          // folder, not only this run.
+                          // progress. Its name is restored and the export goes on with the next
+                          // run.
                           currentProgress = (int)System.Math.Floor(100d * countRunsForProgressBar / allSelectedNodesforProgressBar);
 
-                          break;
+                          child.Text = tmp_name;
+                          continue;
                       }
 
                       // FullPath joins node texts with the tree's path separator, a backslash by
@@ -780,8 +788,8 @@ namespace EvdaNo
           else
           {
             allSuccessful &= Export(child, resultDirectory, assayType, logFile);
-            // An unchecked node resets this flag after its subtree, so whether the final message
-            // appears depends on the order of checked and unchecked siblings.
+            // After a cancel the rest of the tree is walked without exporting, and the finished
+            // message stays off.
             flagShowMessageBox = false;
           }
 
@@ -829,7 +837,7 @@ namespace EvdaNo
                     message.AppendFormat(Resources.CannotOverwriteFile, node.Text);
                     MessageBox.Show(message.ToString(), messageBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
-                    // Rethrown so that Export can count this run and stop processing its folder.
+                    // Rethrown so that Export can count this run and go on with the next one.
                     throw new IOException();
                 }
             }

@@ -199,9 +199,11 @@ public class ProgramTests : IDisposable
             Assert.Equal("Connection is possible.", m_Messages.Last());
             dialog.Close();
 
-            Connect("PASSWORD_PLACEHOLDER");
+            dialog = Connect("PASSWORD_PLACEHOLDER");
             Assert.Equal("Connected to database: localhost/orcl", Field<Label>("labelConnectionState").Text);
-            Assert.Equal(new[] { "SNP Runs", "SQA Runs" }, Texts(Field<TreeView>("treeView1").Nodes[0]));
+            // The dialog losing the focus once more builds no second tree.
+            typeof(Form).GetMethod("OnDeactivate", Private).Invoke(dialog, new object[] { EventArgs.Empty });
+            Assert.Equal(new[] { "SNP Runs", "SQA Runs" }, Texts(Field<TreeView>("treeView1").Nodes.Cast<TreeNode>().Single()));
             ApplicationSettings saved = new ApplicationSettings();
             Assert.Equal("PASSWORD_PLACEHOLDER", saved.Password);
             Assert.NotEqual("PASSWORD_PLACEHOLDER", saved["Password"]);
@@ -235,6 +237,10 @@ public class ProgramTests : IDisposable
             Assert.True(Node(@"Runs\SNP Runs\2011-05").Checked);
             Assert.True(Node(@"Runs\SNP Runs").Checked);
             Assert.False(Node(@"Runs\SQA Runs").Checked);
+            // A ticked folder keeps its ticks when it is collapsed and expanded again.
+            Node(@"Runs\SNP Runs\2011-05").Collapse();
+            Assert.True(Node(@"Runs\SNP Runs\2011-05\GT 2011-05-11").Checked);
+            Assert.False(Node(@"Runs\SNP Runs\2011-05\CpG 2011-05-10").Checked);
 
             Field<Button>("ButtonDeselectAllRuns").PerformClick();
             Assert.DoesNotContain(Runs, run => Node(run).Checked);
@@ -309,7 +315,13 @@ public class ProgramTests : IDisposable
             Node(Runs[0]).Checked = true;
             Node(Runs[1]).Checked = true;
             Field<Button>("ButtonExport").PerformClick();
+            // A second export into a folder that is gone reports that alone, not a finished conversion.
+            Directory.Move(m_Folder, m_Folder + "gone");
+            Field<Button>("ButtonExport").PerformClick();
+            Directory.Move(m_Folder + "gone", m_Folder);
         });
+        Assert.Equal(2, m_Messages.Count);
+        Assert.StartsWith("Result directory does not exist.", m_Messages[1]);
         Assert.Equal(1, asked);
         Assert.Equal("kept", File.ReadAllText(file));
         Assert.True(File.Exists(RunFile(Runs[1])));
